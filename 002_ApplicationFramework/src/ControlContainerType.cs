@@ -1,0 +1,10 @@
+namespace ApplicationFramework {
+    /// <summary>
+    /// How a group of controls is presented.
+    /// </summary>
+    public enum ControlContainerType {
+        outlook,
+        tabs,
+        none
+    };
+}

@@ -1,0 +1,23 @@
+namespace ApplicationFramework
+{
+	public class XmlHelper
+	{
+		public XmlHelper()
+		{
+		}
+		//hex number lookup table
+		static readonly private char[] HEXNUM = new char[] {'0','1','2','3','4','5','6','7','8','9','A','B','C','D','E','F'};
+
+		//converts a byte array to a hex number in string format
+		public static string BytesToHexString(byte[] data, int len)
+		{
+			System.Text.StringBuilder build = new System.Text.StringBuilder(len*2);
+			for(int i=0;i<len;i++)
+			{
+				build.Append(HEXNUM[data[i]>>4]); //highest 4 bits
+				build.Append(HEXNUM[data[i]&0xF]); //lowest 4 bits
+			}
+			return build.ToString();
+		}
+	}
+}

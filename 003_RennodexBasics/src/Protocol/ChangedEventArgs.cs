@@ -1,0 +1,19 @@
+using System;
+
+namespace Rennodex.Basics.Protocol
+{
+  /// <summary>
+  /// Carries why the protocol changed; Entry is null for MassChange.
+  /// </summary>
+  internal class ChangedEventArgs : EventArgs
+  {
+    internal EventReason Reason;
+    internal Entry Entry;
+
+    internal ChangedEventArgs(EventReason reason, Entry entry)
+    {
+      Reason     =  reason;
+      Entry      =  entry;
+    }
+  }
+}

@@ -1,0 +1,12 @@
+namespace Rennodex.HMGold
+{
+	/// <summary>
+	/// Weapon weight grades, lightest first.
+	/// </summary>
+	public enum WeaponVariant
+	{
+		Light,
+		Average,
+		Heavy
+	}
+}
