@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Reflection;
 
 using ApplicationFramework;
-using ApplicationFramework.Toolbars;
 
 using Rennodex.Basics;
 using System.IO;
@@ -39,8 +38,8 @@ namespace Rennodex.Application
 		public MainFrame()
 		{
          InitSideBar();
-         InitTouchBar(DockSide.Top);
-         InitTouchBar(DockSide.Left);
+         InitTouchBar(DockSide.top);
+         InitTouchBar(DockSide.left);
          InitToolBar();
          InitializeComponent();
 		}
@@ -221,7 +220,7 @@ namespace Rennodex.Application
           // folders are not available.
           if (!this.DesignMode)
           {
-              String sInstallPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase.Substring(8));
+              String sInstallPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
               ss.Text = "Starting Option Service...";
               ss.SuppressDialog = true;
@@ -258,7 +257,7 @@ namespace Rennodex.Application
               pService.BaseCodePath = sInstallPath;
               // Plug-ins load last, after the option, window and menu services are registered
               // under their names.
-              pService.LoadPlugIns(sInstallPath + @"\" + "Metainfo" + @"\" + "PlugIns");
+              pService.LoadPlugIns(sInstallPath + @"\" + "MetaInfo" + @"\" + "PlugIns");
           }
       }
 

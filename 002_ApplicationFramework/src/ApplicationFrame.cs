@@ -143,6 +143,22 @@ namespace ApplicationFramework
 			m_MenuToToolbar.Add(tbmi, bp);
 		}
 
+		/// <summary>
+		/// Removes the band whose key is the name, and its entry under Window &gt; Toolbars.
+		/// </summary>
+		internal void RemoveToolbar(string name)
+		{
+			foreach(MenuItem tbmi in new ArrayList(m_MenuToToolbar.Keys))
+			{
+				BandWrapper bp	= (BandWrapper) m_MenuToToolbar[tbmi];
+				if(bp.Key != name)
+					continue;
+				m_ToolbarContainer.Bands.Remove(bp);
+				m_MenuWindowToolbar.MenuItems.Remove(tbmi);
+				m_MenuToToolbar.Remove(tbmi);
+			}
+		}
+
 		internal void AddControl(DockSide ds, int order, Control c)
 		{
 			switch(ds)

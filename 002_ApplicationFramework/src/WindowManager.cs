@@ -45,6 +45,11 @@ namespace ApplicationFramework
 			m_ApplicationFrame.AddToolbar(name,order,c);
 		}
 
+		public void RemoveToolbar(string name)
+		{
+			m_ApplicationFrame.RemoveToolbar(name);
+		}
+
 		public void AddControl(DockSide ds, int order, Control c)
 		{
 			m_ApplicationFrame.AddControl(ds,order,c);

@@ -617,7 +617,7 @@ namespace Rennodex.Basics
             {
                 // Any load failure is rethrown as a framework error; fields set before the failure
                 // keep their new values.
-                throw new FrameworkException(ExceptionSeverity.Hi, "Could not load Campaign:\n"+ex.Message);
+                throw new FrameworkException(ExceptionSeverity.Recoverable, "Could not load Campaign:\n"+ex.Message);
             }
         }
 

@@ -183,7 +183,7 @@ namespace Rennodex.Basics
 			this.rennodexDateControl1.Name = "rennodexDateControl1";
 			this.rennodexDateControl1.Size = new System.Drawing.Size(224, 20);
 			this.rennodexDateControl1.TabIndex = 7;
-			this.rennodexDateControl1.Time = ((Rennodex.Basics.TimeAndDate.RennodexTime)(resources.GetObject("rennodexDateControl1.Time")));
+			this.rennodexDateControl1.Time = ((Rennodex.Basics.RennodexTime)(resources.GetObject("rennodexDateControl1.Time")));
 			// 
 			// rennodexTimeControl1
 			// 
@@ -191,7 +191,7 @@ namespace Rennodex.Basics
 			this.rennodexTimeControl1.Name = "rennodexTimeControl1";
 			this.rennodexTimeControl1.Size = new System.Drawing.Size(132, 20);
 			this.rennodexTimeControl1.TabIndex = 8;
-			this.rennodexTimeControl1.Time = ((Rennodex.Basics.TimeAndDate.RennodexTime)(resources.GetObject("rennodexTimeControl1.Time")));
+			this.rennodexTimeControl1.Time = ((Rennodex.Basics.RennodexTime)(resources.GetObject("rennodexTimeControl1.Time")));
 			// 
 			// panel1
 			// 

@@ -117,7 +117,7 @@ namespace Rennodex.Basics
       fs.Close();
       // Protocol pane sits on the left at position 100, the calendar pane at 300, so the protocol
       // comes first.
-      ow.AddTouchPane(DockSide.Left, "Protocol", 100, pc, ninePatchIcon, TouchControlWidth.Normal);
+      ow.AddTouchPane(DockSide.left, "Protocol", 100, pc, ninePatchIcon, TouchControlWidth.Full);
 
       Rennodex.Basics.Appointments.CalenderCtrl cc = new Rennodex.Basics.Appointments.CalenderCtrl();
       cc.Name = "CalenderView";
@@ -126,7 +126,7 @@ namespace Rennodex.Basics
       fs = typeof(Rennodex.Basics.Appointments.CalenderCtrl).Assembly.GetManifestResourceStream("Rennodex.Basics.Icons.Calender.ico");
       System.Drawing.Icon ninePatchIcon2 = new System.Drawing.Icon(fs);
       fs.Close();
-      ow.AddTouchPane(DockSide.Left, "Calender", 300, cc, ninePatchIcon2, TouchControlWidth.Normal);
+      ow.AddTouchPane(DockSide.left, "Calender", 300, cc, ninePatchIcon2, TouchControlWidth.Full);
 
       TimeAndDate.TimeSideBarTile tt = new Rennodex.Basics.TimeAndDate.TimeSideBarTile();
       ow.AddSideBarTile(tt);

@@ -220,6 +220,12 @@ namespace Rennodex.Basics
 
 	public class TokenSuccess : ApplicationFramework.TokenRadio
 	{
+		public TokenSuccess() : base(Success.MF,
+			new object[] { new Success(Success.CF), new Success(Success.MF), new Success(Success.MS), new Success(Success.CS) },
+			new string[] { "CF", "MF", "MS", "CS" })
+		{
+		}
+
 		public Success Success
 		{
 			get

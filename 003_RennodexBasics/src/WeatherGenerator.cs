@@ -74,10 +74,10 @@ namespace Rennodex.Basics
       rdr.Read();
       // Seasons are assigned by order in the file: spring, summer, autumn, winter. Each check
       // stops once the next node is not a Season element.
-      if ((rdr.NodeType == System.Xml.XmlNodeType.Element) && rdr.Name == "Season") BuildCacheSeason(cache, (short)Season.spring, rdr);
-      if ((rdr.NodeType == System.Xml.XmlNodeType.Element) && rdr.Name == "Season") BuildCacheSeason(cache, (short)Season.summer, rdr);
-      if ((rdr.NodeType == System.Xml.XmlNodeType.Element) && rdr.Name == "Season") BuildCacheSeason(cache, (short)Season.autumn, rdr);
-      if ((rdr.NodeType == System.Xml.XmlNodeType.Element) && rdr.Name == "Season") BuildCacheSeason(cache, (short)Season.winter, rdr);
+      if ((rdr.NodeType == System.Xml.XmlNodeType.Element) && rdr.Name == "Season") BuildCacheSeason(cache, (short)Season.Spring, rdr);
+      if ((rdr.NodeType == System.Xml.XmlNodeType.Element) && rdr.Name == "Season") BuildCacheSeason(cache, (short)Season.Summer, rdr);
+      if ((rdr.NodeType == System.Xml.XmlNodeType.Element) && rdr.Name == "Season") BuildCacheSeason(cache, (short)Season.Autumn, rdr);
+      if ((rdr.NodeType == System.Xml.XmlNodeType.Element) && rdr.Name == "Season") BuildCacheSeason(cache, (short)Season.Winter, rdr);
       }
      }
 

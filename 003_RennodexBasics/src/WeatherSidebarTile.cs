@@ -107,7 +107,7 @@ namespace Rennodex.Basics
    this.m_LabelWindForce = new System.Windows.Forms.Label();
    this.m_LabelWindDirection = new System.Windows.Forms.Label();
    this.m_LabelPrecipitation = new System.Windows.Forms.Label();
-   this.m_Hot = new Rennodex.ApplicationFramework.HotExtenderProvider(this.components);
+   this.m_Hot = new ApplicationFramework.HotExtenderProvider(this.components);
    this.SuspendLayout();
    // 
    // m_ComboSky

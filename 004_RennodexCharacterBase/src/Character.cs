@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using System.Runtime.Serialization;
 
 using Rennodex.CharacterBase;
-using Rennodex.ApplicationFramework;
+using ApplicationFramework;
 
 namespace Rennodex.CharacterBase
 {
@@ -397,7 +397,7 @@ namespace Rennodex.CharacterBase
 			{
 				// Any failure while building or writing the document is rethrown as a
 				// caution-level FrameworkException carrying the original message.
-				throw new FrameworkException(ExceptionSeverity.Caution, "Could not save character.\n" + ex.Message);
+				throw new FrameworkException(ExceptionSeverity.Warning, "Could not save character.\n" + ex.Message);
 			}
 			// FilePath is set only after a successful write, so a failed save keeps the previous
 			// path.

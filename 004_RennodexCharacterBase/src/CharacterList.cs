@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Runtime.Serialization;
 using System.Xml;
-using Rennodex.ApplicationFramework;
+using ApplicationFramework;
 
 namespace Rennodex.CharacterBase
 {

@@ -98,14 +98,14 @@ namespace Rennodex.CharacterBase
 			
 			// The players pane is added on the left at the top and the NPC tree below it. The
 			// numbers 100 and 300 are passed as the framework expects them.
-			wm.AddTouchPane( ApplicationFramework.DockSide.LeftTop, "Players", 100, childView, icon, ApplicationFramework.TouchControlWidth.Default );
+			wm.AddTouchPane( ApplicationFramework.DockSide.left, "Players", 100, childView, icon, ApplicationFramework.TouchControlWidth.Full );
 
 			NPCTree npc = new NPCTree();
 			ms = typeof(CharacterList).Assembly.GetManifestResourceStream( "Rennodex.CharacterBase.PlugIn.NPCs.ico");
 			Icon npcicon = new Icon( ms );
 			ms.Close();
 			
-			wm.AddTouchPane( ApplicationFramework.DockSide.LeftBottom, "NPCs", 300, npc, npcicon, ApplicationFramework.TouchControlWidth.Default );
+			wm.AddTouchPane( ApplicationFramework.DockSide.left, "NPCs", 300, npc, npcicon, ApplicationFramework.TouchControlWidth.Full );
 
 			return true;
 		}

@@ -7,7 +7,7 @@ using Rennodex.CharacterBase;
 
 using Rennodex.Skills;
 
-using Rennodex.ApplicationFramework;
+using ApplicationFramework;
 
 
 namespace Rennodex.HMGold

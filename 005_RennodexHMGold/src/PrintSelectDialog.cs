@@ -15,7 +15,7 @@ namespace Rennodex.HMGold
 
 	// project references
 	using Rennodex.Items;
-	using Rennodex.ApplicationFramework;
+	using ApplicationFramework;
 	using Rennodex.Basics.XML;
 	using Rennodex.Basics;
 	using Rennodex.Skills;

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using Rennodex.CharacterBase;
-using Rennodex.ApplicationFramework;
+using ApplicationFramework;
 
 namespace Rennodex.HMGold {
 	public partial class WeaponDialog : System.Windows.Forms.Form {

@@ -65,7 +65,7 @@ namespace Rennodex.Items
 			itemview.Size=new System.Drawing.Size(200,200);
 
 			// add this sucker as a floater!
-			winman.AddTouchPane(DockSide.Left,"Items",100,itemview,itemicon,TouchControlWidth.Small);
+			winman.AddTouchPane(DockSide.left,"Items",100,itemview,itemicon,TouchControlWidth.Fixed);
 
 			return true;
 		}

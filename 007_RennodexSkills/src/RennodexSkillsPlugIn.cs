@@ -60,7 +60,7 @@ namespace Rennodex.Skills
 
 
 			IWindowManager wm=(IWindowManager)ServiceProvider.GetService("WindowManager");	
-			wm.AddTouchPane(DockSide.Left,"Skills",200,view,icon,TouchControlWidth.Single);
+			wm.AddTouchPane(DockSide.left,"Skills",200,view,icon,TouchControlWidth.Fixed);
 
 			return true;
 		}
