@@ -258,6 +258,10 @@ namespace Rennodex.Application
               // Plug-ins load last, after the option, window and menu services are registered
               // under their names.
               pService.LoadPlugIns(sInstallPath + @"\" + "MetaInfo" + @"\" + "PlugIns");
+
+              // A first campaign, set up once every plug-in is initialised, as New Campaign does.
+              ss.Text = "Starting Campaign";
+              Campaign.Init("New campaign", new RennodexTime(720, 1, 1), "Rennodex");
           }
       }
 
@@ -379,19 +383,23 @@ namespace Rennodex.Application
                     sFilter = sFilter + "|";
                 }
                 sFilter = sFilter + String.Format("{0} (*{1})|*{1}", sExtension[0, i], sExtension[1, i]);
-                // "|All HÂRN Files|" is 16 characters, so this holds from the start and a ';' is
-                // added before the first pattern too.
-                if (sAllDesc.Length > 12)
+                // "|All HÂRN Files|" is 16 characters, so a ';' separates the second and later
+                // patterns.
+                if (sAllDesc.Length > 16)
                 {
                     sAllDesc = sAllDesc + ";";
                 }
                 sAllDesc = sAllDesc + "*" + sExtension[1, i];
             }
-            sFilter = sFilter + sAllDesc + "|All Files (*.*)|*.*";
+            if (sFilter.Length > 0)
+            {
+                sFilter = sFilter + sAllDesc + "|";
+            }
+            sFilter = sFilter + "All Files (*.*)|*.*";
             fileDlg.Filter = sFilter;
             // FilterIndex is 1-based and each extension adds one filter, so with n extensions the
             // index n + 1 selects the combined "All HÂRN Files" entry. With no extensions it is 1,
-            // which is also that entry.
+            // the "All Files" entry.
             fileDlg.FilterIndex = sExtension.GetLength(1) + 1;
 
             if (fileDlg.ShowDialog() == DialogResult.OK)

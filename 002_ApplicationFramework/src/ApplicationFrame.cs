@@ -215,7 +215,7 @@ namespace ApplicationFramework
 		internal void RemoveTouchPane(DockSide ds, Control c)
 		{
 			if(m_TouchBars[(int)ds] != null)
-				foreach(TouchPane pane in m_TouchBars[(int)ds].Panes)
+				foreach(TouchPane pane in new ArrayList((ICollection) m_TouchBars[(int)ds].Panes))
 					if(pane.Control == c)			m_TouchBars[(int)ds].Remove(pane);
 		}
 

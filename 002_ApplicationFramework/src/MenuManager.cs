@@ -12,6 +12,26 @@ namespace ApplicationFramework {
 			m_WindowManager = (WindowManager)ServiceProvider.GetService("WindowManager");
 			m_MainMenu       = m_WindowManager.ApplicationFrame.Menu;
 		    m_ContextToMenu = new ListDictionary();
+			SortByIndex(m_MainMenu);
+		}
+		/// <summary>
+		/// Puts each item where its Index says. The designer code sets Index after adding the
+		/// items, which moves them on .NET but only records the number on Mono; AddMenu relies on
+		/// the frame's items standing in that (ascending MergeOrder) order.
+		/// </summary>
+		static void SortByIndex(Menu menu) {
+			MenuItem[] items = new MenuItem[menu.MenuItems.Count];
+			int[] indexes = new int[items.Length];
+			for (int i = 0; i < items.Length; ++i) {
+				items[i] = menu.MenuItems[i];
+				indexes[i] = items[i].Index;
+			}
+			Array.Sort(indexes, items);
+			menu.MenuItems.Clear();
+			menu.MenuItems.AddRange(items);
+			foreach (MenuItem item in items) {
+				SortByIndex(item);
+			}
 		}
 		/// <summary>
 		/// Items are kept in ascending MergeOrder. An equal MergeOrder with subitems merges those

@@ -128,12 +128,14 @@ namespace ApplicationFramework {
 		public void ReadData(XmlTextReader rdr)
 		{
 			rdr.Read(); // go into <Options>
-			while (rdr.NodeType != XmlNodeType.EndElement && rdr.Name == "Options") {
+			while (!rdr.EOF && (rdr.NodeType != XmlNodeType.EndElement || rdr.Name != "Options")) {
 				if (rdr.IsStartElement("Option")) {
 					// As in ReadDataDOM, data for unknown options is traced and skipped.
 					Option o = (Option)m_Options[rdr.GetAttribute("Name")];
 					if (o != null) {
+						// ReadXmlValue moves on to the next node itself.
 						o.ReadXmlValue(rdr);
+						continue;
 					} else {
 						Trace.WriteLine("Option data for the unknown option '" + rdr.GetAttribute("Name") + "'");
 					}

@@ -40,10 +40,11 @@ namespace Rennodex.Basics
             m_Environ = Environ.UrbanLawful;
             OnEnvironmentChanged();
 
-            // The next-day appointment is added after the clock is set, since AddAppointment
-            // compares against the game time.
-            m_NextDayAppointment = new NextDayAppointment();
-            AddAppointment(m_NextDayAppointment);
+            // A new campaign starts with no appointments; the next-day appointment is added after
+            // the clock is set, since AddAppointment compares against the game time.
+            m_Appointments = new ArrayList();
+            m_NextDayAppointment = null;
+            ScheduleNextDay();
 
             WeatherGenerator.Init(region);
 
@@ -56,14 +57,14 @@ namespace Rennodex.Basics
 
         static string m_Name;
         static string m_Region;
-        static RennodexTime m_GameTime;
+        static RennodexTime m_GameTime = new RennodexTime(720, 1, 1);
         static Environ m_Environ;
         static Weather m_Weather;
         /// <summary>
         /// Kept sorted by AlertTime, earliest first; AddTime and CheckAppointments only look at
         /// index 0.
         /// </summary>
-        static ArrayList m_Appointments;
+        static ArrayList m_Appointments = new ArrayList();
         static IList m_Players;
 
         static string m_FilePath;
@@ -103,6 +104,7 @@ namespace Rennodex.Basics
                 OnNameChanged();
 
                 m_GameTime = cd.DateTime;
+                ScheduleNextDay();
 
                 return true;
             }
@@ -163,6 +165,20 @@ namespace Rennodex.Basics
 
             m_Appointments.Remove(appointment);
             OnAppointmentListChanged();
+        }
+
+        /// <summary>
+        /// (Re)schedules the midnight actions for the midnight after the current clock, so a clock
+        /// set directly (Edit, Load, Time) neither skips nor loses them.
+        /// </summary>
+        private static void ScheduleNextDay()
+        {
+            if (m_NextDayAppointment != null)
+            {
+                RemoveAppointment(m_NextDayAppointment);
+            }
+            m_NextDayAppointment = new NextDayAppointment();
+            AddAppointment(m_NextDayAppointment);
         }
 
         public static IAppointment FirstAppointment
@@ -248,6 +264,7 @@ namespace Rennodex.Basics
                 if (m_GameTime != value)
                 {
                     m_GameTime = value;
+                    ScheduleNextDay();
                     OnTimeChanged();
                 }
             }
@@ -280,7 +297,12 @@ namespace Rennodex.Basics
                     {
                         // cut if appointment is due in between, otherwise do complete part
                         RennodexTimeSpan untilappointment = ((IAppointment)m_Appointments[0]).AlertTime - m_GameTime;
-                        if (untilappointment < tspart)
+                        // An appointment already past is due now.
+                        if (!untilappointment.IsPositiv)
+                        {
+                            untilappointment = new RennodexTimeSpan();
+                        }
+                        if (untilappointment <= tspart)
                         {
                             tspart = untilappointment;
                             ts -= untilappointment;
@@ -581,6 +603,7 @@ namespace Rennodex.Basics
                 if (attr != null)
                 {
                     m_GameTime = RennodexTime.Parse(attr);
+                    ScheduleNextDay();
                     OnTimeChanged();
                 }
 
@@ -612,6 +635,7 @@ namespace Rennodex.Basics
                     OptionService os = (OptionService)ApplicationFramework.ServiceProvider.GetService("OptionService");
                     os.ReadDataDOM(optionsElement);
                 }
+                m_FilePath = FilePath;
             }
             catch (Exception ex)
             {

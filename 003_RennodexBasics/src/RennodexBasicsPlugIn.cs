@@ -91,6 +91,8 @@ namespace Rennodex.Basics
       GameTimeToolbar gtt = new GameTimeToolbar();
       // Each toolbar tick advances the campaign clock by one step.
       gtt.Tick  += new System.EventHandler(this.DoTimeTick);
+      // Editing the toolbar's spinners sets the campaign clock.
+      gtt.Changed += new System.EventHandler(this.DoTimeChanged);
       ow.AddToolbar("Time", 2100, gtt);
 
       // Toolbar für Weather-Steuerung
@@ -149,6 +151,11 @@ namespace Rennodex.Basics
     {
       // Aktualle Zeit ohne Event weiterzählen
       Campaign.AddTimeTick();
+    }
+
+    private void DoTimeChanged(object sender, System.EventArgs e)
+    {
+      Campaign.Time = ((GameTimeToolbar)sender).Time;
     }
 
     private void ws_WeatherChanged(object sender, EventArgs e)

@@ -30,6 +30,11 @@ namespace Rennodex.Basics
 		private System.Windows.Forms.NumericUpDown m_NumericSecond;
 		private System.ComponentModel.Container components;
 
+		public RennodexDateCtrl()
+		{
+			InitializeComponent();
+		}
+
 
 		#region Properties
 

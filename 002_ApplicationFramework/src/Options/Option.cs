@@ -71,7 +71,7 @@ namespace ApplicationFramework.Options
 				string val = rdr.GetAttribute("TypeAssembly");
 				
 				// With no TypeAssembly the option is traced and left without a value or editor,
-				// and the rest of its XML is not read here.
+				// and the rest of its XML is skipped.
 				if (val != null && val.Length > 0)
 				{
 					
@@ -102,6 +102,7 @@ namespace ApplicationFramework.Options
 				else
 				{
 					Trace.WriteLine("Unknown type (" + rdr.GetAttribute("Type") + ") for option \"" + m_Name + "\"");
+					rdr.Skip();
 					return;
 				}
 			}
@@ -115,7 +116,7 @@ namespace ApplicationFramework.Options
 			if (m_DataType.IsEnum)
 			{
 				// Enumeration
-				parse = m_DataType.GetMethod("Parse", new System.Type[] {typeof(System.Type), typeof(string)});
+				parse = typeof(Enum).GetMethod("Parse", new System.Type[] {typeof(System.Type), typeof(string)});
 				// Enum types are parsed through the static Enum.Parse(Type, string), found by
 				// reflection.
 				m_Value = parse.Invoke(m_DataType, new object[] {m_DataType, rdr.GetAttribute("Default")});
@@ -317,7 +318,7 @@ namespace ApplicationFramework.Options
 			if (m_DataType.IsEnum)
 			{
 				// Enumeration
-				parse = m_DataType.GetMethod("Parse", new System.Type[] {typeof(System.Type), typeof(string)});
+				parse = typeof(Enum).GetMethod("Parse", new System.Type[] {typeof(System.Type), typeof(string)});
 				return parse.Invoke(m_DataType, new object[] {m_DataType, text});
 			}
 			else

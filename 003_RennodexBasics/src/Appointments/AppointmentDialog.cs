@@ -433,10 +433,9 @@ namespace Rennodex.Basics.Appointments
 
 		private void m_ButtonOK_Click(object sender, System.EventArgs e)
 		{
-			// Each assignment raises Changed, which re-runs UpdateForm and reloads every control
-			// from the appointment. The alert time is therefore read into t first, and the
-			// remaining fields are assigned in this order before later controls are overwritten.
-			// Moving a control read after an assignment would pick up the appointment's old value.
+			// Each assignment raises Changed, which would re-run UpdateForm and reload every control
+			// from the appointment, so the form stops listening before the fields are written.
+			m_Appointment.Changed -= new EventHandler( m_Appointment_Changed );
 			m_Appointment.Name = m_TextName.Text;
 			// The date part comes from the date control and the clock part from the time control;
 			// both show the same AlertTime.

@@ -35,8 +35,17 @@ namespace Rennodex.Basics.Appointments
 
         private void UpdateData()
         {
-            // Register change notification for the first appointment in the list
-            IAppointment top = Campaign.FirstAppointment;
+            // Register change notification for the first user appointment in the list; internal
+            // ones (the midnight actions) are not editable and not shown.
+            IAppointment top = null;
+            foreach (IAppointment app in Campaign.Appointments)
+            {
+                if (app.IsEditable)
+                {
+                    top = app;
+                    break;
+                }
+            }
             // The event handler is only swapped when a different appointment moves to the top, so
             // one appointment is never hooked twice.
             if (!object.ReferenceEquals(m_TopAppointment, top))
@@ -44,7 +53,7 @@ namespace Rennodex.Basics.Appointments
                 if (m_TopAppointment != null)
                     m_TopAppointment.Changed -= new EventHandler(m_TopAppointment_Changed);
                 
-                m_TopAppointment = Campaign.FirstAppointment;
+                m_TopAppointment = top;
                 if (m_TopAppointment != null)
                     m_TopAppointment.Changed += new EventHandler(m_TopAppointment_Changed);
             }

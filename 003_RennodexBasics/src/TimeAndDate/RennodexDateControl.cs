@@ -23,6 +23,11 @@ namespace Rennodex.Basics.TimeAndDate
 		private System.Windows.Forms.NumericUpDown m_NumericYear;
 		private System.Windows.Forms.NumericUpDown m_NumericDay;
 		private System.ComponentModel.Container components;
+
+		public RennodexDateControl()
+		{
+			InitializeComponent();
+		}
 	
 
 		#region Properties

@@ -48,6 +48,11 @@ namespace Rennodex.Basics.TimeAndDate
 		private System.Windows.Forms.NumericUpDown m_NumericMinute;
 		private System.Windows.Forms.NumericUpDown m_NumericHour;
 		private System.ComponentModel.Container components;
+
+		public RennodexTimeControl()
+		{
+			InitializeComponent();
+		}
 		
 		protected void UpdateCtrl()
 		{
