@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ApplicationFramework;
@@ -31,6 +32,87 @@ namespace Rennodex.Tests
 				if (f != null) return (T)f.GetValue(o);
 			}
 			throw new MissingFieldException(o.GetType().Name, name);
+		}
+
+		/// <summary>
+		/// Runs act once on the first open form that matches, as soon as it shows: the way a test
+		/// answers a modal dialog that the code under test opens.
+		/// </summary>
+		public static void When(Func<Form, bool> match, Action<Form> act)
+		{
+			Timer timer = new Timer();
+			timer.Interval = 50;
+			timer.Tick += delegate
+			{
+				foreach (Form f in System.Windows.Forms.Application.OpenForms)
+				{
+					if (f.Visible && match(f))
+					{
+						timer.Stop();
+						timer.Dispose();
+						act(f);
+						return;
+					}
+				}
+			};
+			timer.Start();
+		}
+
+		public static void When<T>(Action<T> act) where T : Form
+		{
+			When(f => f is T, f => act((T)f));
+		}
+
+		/// <summary>Answers the next message box with the button of that text.</summary>
+		public static void Answer(string button)
+		{
+			When(f => f.GetType().Name == "MessageBoxForm", f => Click(f, button));
+		}
+
+		/// <summary>Clicks the button with that text anywhere on the form.</summary>
+		public static void Click(Control parent, string text)
+		{
+			Button b = Find<Button>(parent, c => c.Text.Replace("&", "") == text);
+			if (b == null) throw new InvalidOperationException("no button " + text + " on " + parent.Text);
+			b.PerformClick();
+		}
+
+		public static T Find<T>(Control parent, Func<T, bool> match) where T : Control
+		{
+			foreach (Control c in parent.Controls)
+			{
+				T t = c as T;
+				if (t != null && match(t)) return t;
+				T inner = Find(c, match);
+				if (inner != null) return inner;
+			}
+			return null;
+		}
+
+		public static MenuItem Menu(Menu parent, params string[] path)
+		{
+			foreach (MenuItem mi in parent.MenuItems)
+			{
+				if (mi.Text.Replace("&", "") != path[0]) continue;
+				if (path.Length == 1) return mi;
+				return Menu(mi, path.Skip(1).ToArray());
+			}
+			throw new InvalidOperationException("no menu " + string.Join(" > ", path));
+		}
+
+		public MenuItem Menu(params string[] path)
+		{
+			return Menu(Frame.Menu, path);
+		}
+
+		public static object Call(object o, string name, params object[] args)
+		{
+			for (Type t = o.GetType(); t != null; t = t.BaseType)
+			{
+				MethodInfo m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+				if (m != null) return m.Invoke(o, args);
+			}
+			throw new MissingMethodException(o.GetType().Name, name);
 		}
 
 		public void Dispose()

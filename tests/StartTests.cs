@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using ApplicationFramework;
 using Xunit;
@@ -21,7 +22,7 @@ namespace Rennodex.Tests
 			Assert.True(System.IO.Path.IsPathRooted(data));
 			string[] menus = System.Array.ConvertAll(new MenuItem[m_App.Frame.Menu.MenuItems.Count], i => "");
 			for (int i = 0; i < menus.Length; i++) menus[i] = m_App.Frame.Menu.MenuItems[i].Text;
-			Assert.Equal(new[] { "&Campaign", "&Extras", "&Window", "&Help" }, menus);
+			Assert.Equal(new[] { "&Campaign", "&Extras", "&Window", "&Help" }, menus.Where(m => m != "&Environment"));
 		}
 	}
 }

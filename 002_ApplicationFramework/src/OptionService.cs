@@ -95,7 +95,11 @@ namespace ApplicationFramework {
 					if (rdr.IsStartElement("OptionDescription")) {
 						Option o = new Option(rdr);
 						// The first description of a name wins. Later duplicates, even from other
-						// files or repeated calls, are traced and ignored.
+						// files or repeated calls, are traced and ignored; so is an option whose
+						// type is unknown, as it has no value.
+						if (o.Type == null) {
+							continue;
+						}
 						if (!m_Options.ContainsKey(o.Name)) {
 							m_Options[o.Name] = o;
 						} else {
