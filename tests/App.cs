@@ -58,6 +58,23 @@ namespace Rennodex.Tests
 			timer.Start();
 		}
 
+		/// <summary>
+		/// Answers every form that matches with the button of that text until disposed: for the
+		/// random encounters that advancing the clock may bring up.
+		/// </summary>
+		public static IDisposable Always(Func<Form, bool> match, string button)
+		{
+			Timer timer = new Timer();
+			timer.Interval = 50;
+			timer.Tick += delegate
+			{
+				foreach (Form f in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToArray())
+					if (f.Visible && match(f)) Click(f, button);
+			};
+			timer.Start();
+			return timer;
+		}
+
 		public static void When<T>(Action<T> act) where T : Form
 		{
 			When(f => f is T, f => act((T)f));
@@ -67,6 +84,35 @@ namespace Rennodex.Tests
 		public static void Answer(string button)
 		{
 			When(f => f.GetType().Name == "MessageBoxForm", f => Click(f, button));
+		}
+
+		/// <summary>The file name box of Mono's file dialog: the plain combo box that does not list filters.</summary>
+		public static ComboBox FileNameBox(Form dialog)
+		{
+			return Find<ComboBox>(dialog, c => c.GetType() == typeof(ComboBox) && !c.Items.Cast<object>().Any(o => o.ToString().Contains("*")));
+		}
+
+		/// <summary>Answers the next file dialog of that title with the file and its OK button.</summary>
+		public static void ChooseFile(string title, string file, string button)
+		{
+			When(f => f.Text == title, f =>
+			{
+				FileNameBox(f).Text = file;
+				Click(f, button);
+			});
+		}
+
+		/// <summary>A property of an object, public or not.</summary>
+		public static object Prop(object o, string name)
+		{
+			return o.GetType().GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o, null);
+		}
+
+		/// <summary>Clicks a button even where Mono has not created it yet (a side-bar tile not
+		/// scrolled into view), as OnClick is what a click raises.</summary>
+		public static void Press(Control button)
+		{
+			Call(button, "OnClick", EventArgs.Empty);
 		}
 
 		/// <summary>Clicks the button with that text anywhere on the form.</summary>
@@ -113,6 +159,26 @@ namespace Rennodex.Tests
 				if (m != null) return m.Invoke(o, args);
 			}
 			throw new MissingMethodException(o.GetType().Name, name);
+		}
+
+		/// <summary>The control of a touch pane of the frame, by the pane's name.</summary>
+		public Control Pane(string name)
+		{
+			foreach (TouchBar bar in Field<TouchBar[]>(Frame, "m_TouchBars"))
+				if (bar != null && bar.FindPane(name) != null) return bar.FindPane(name).Control;
+			throw new InvalidOperationException("no pane " + name);
+		}
+
+		/// <summary>Campaign > New Campaign with the dialog answered: name and date.</summary>
+		public void NewCampaign(string name, Rennodex.Basics.RennodexTime time)
+		{
+			When<Rennodex.Basics.CampaignDialog>(d =>
+			{
+				Field<TextBox>(d, "m_TextName").Text = name;
+				d.DateTime = time;
+				Click(d, "OK");
+			});
+			Menu("Campaign", "New Campaign").PerformClick();
 		}
 
 		public void Dispose()

@@ -134,7 +134,7 @@ namespace Rennodex.Tests
 				ComboBox filter = App.Find<ComboBox>(f, c => c.Items.Count > 0 && c.Items[0].ToString().Contains("*"));
 				filters = filter.Items.Cast<object>().Select(o => o.ToString()).ToArray();
 				selected = filter.Text;
-				App.Find<ComboBox>(f, c => c.Items.Count == 0).Text = file;
+				App.FileNameBox(f).Text = file;
 				App.Click(f, "Open");
 			});
 			m_App.Menu("Campaign", "Open ...").PerformClick();

@@ -40,6 +40,8 @@ namespace Rennodex.Basics
             m_Environ = Environ.UrbanLawful;
             OnEnvironmentChanged();
 
+            InitProtocol(true);
+
             // A new campaign starts with no appointments; the next-day appointment is added after
             // the clock is set, since AddAppointment compares against the game time.
             m_Appointments = new ArrayList();
@@ -105,6 +107,7 @@ namespace Rennodex.Basics
 
                 m_GameTime = cd.DateTime;
                 ScheduleNextDay();
+                InitProtocol(false);
 
                 return true;
             }
@@ -179,6 +182,19 @@ namespace Rennodex.Basics
             }
             m_NextDayAppointment = new NextDayAppointment();
             AddAppointment(m_NextDayAppointment);
+        }
+
+        /// <summary>
+        /// The campaign's log, kept in the user folder under the campaign's name; a new or opened
+        /// campaign starts it empty.
+        /// </summary>
+        private static void InitProtocol(bool newLog)
+        {
+            Rennodex.Basics.Protocol.Protocol.Init((string)OptionService.GetValue("General.BaseUserPath"), m_Name, m_GameTime);
+            if (newLog)
+            {
+                Rennodex.Basics.Protocol.Protocol.Clear();
+            }
         }
 
         public static IAppointment FirstAppointment
@@ -606,6 +622,7 @@ namespace Rennodex.Basics
                     ScheduleNextDay();
                     OnTimeChanged();
                 }
+                InitProtocol(true);
 
                 attr = root.GetAttribute("Environment");
                 if (attr != null)

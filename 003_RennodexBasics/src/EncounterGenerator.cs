@@ -457,7 +457,7 @@ namespace Rennodex.Basics
 				totalchance += iEntry.Chance( day, lawful );
 			}
 			currentchance = 0;
-			roll = Die.W( totalchance - 1 );
+			roll = Die.W( totalchance ) - 1;
 			for ( int i = 0 ; i < list.Count ; i++ )
 			{
 				currentchance += ( ( EncounterTableEntry )list[ i ] ).Chance( day, lawful );

@@ -194,7 +194,8 @@ namespace Rennodex.Basics
             "snow",
             "snowshower",
             "thunderstorm",
-            "hail"});
+            "hail",
+            "thunderstormhail"});
    this.m_ComboPrecipitation.Location = new System.Drawing.Point(6, 52);
    this.m_ComboPrecipitation.Name = "m_ComboPrecipitation";
    this.m_ComboPrecipitation.Size = new System.Drawing.Size(144, 21);

@@ -214,7 +214,8 @@ namespace Rennodex.Basics
                                                                       "snow",
                                                                       "snowshower",
                                                                       "thunderstorm",
-                                                                      "hail"});
+                                                                      "hail",
+                                                                      "thunderstormhail"});
             this.m_ComboPrecipitation.Location = new System.Drawing.Point(348, 0);
             this.m_ComboPrecipitation.Name = "m_ComboPrecipitation";
             this.m_ComboPrecipitation.Size = new System.Drawing.Size(120, 21);

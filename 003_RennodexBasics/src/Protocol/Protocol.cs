@@ -45,6 +45,12 @@ namespace Rennodex.Basics.Protocol
     {
       // Backslash-joined base path, e.g. dir "C:\Logs" and name "camp" give "C:\Logs\camp".
       m_sBaseFilePath  =  filedir + @"\" + basename;
+      if (m_Entries == null)
+      {
+        m_Entries  =  new ArrayList();
+        m_Buffer  =  "";
+      }
+      m_LastRecordTime  =  currenttime;
     }
 
     public static void SaveAndReset(int year, int month)
@@ -102,8 +108,18 @@ namespace Rennodex.Basics.Protocol
     {
     }
 
+    /// <summary>
+    /// Writes the entries to the file, one a line: the time, a tab, the text.
+    /// </summary>
     public static void Save(string filename)
     {
+      using (System.IO.StreamWriter w = new System.IO.StreamWriter(filename, false, System.Text.Encoding.UTF8))
+      {
+        foreach (Entry e in m_Entries)
+        {
+          w.WriteLine(e.Time.ToString() + "\t" + e.Text.Replace("\n", " "));
+        }
+      }
     }
 
     #endregion öffentliche Methoden

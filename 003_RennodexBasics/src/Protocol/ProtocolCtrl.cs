@@ -193,8 +193,7 @@ namespace Rennodex.Basics.Protocol
       // ansonsten eine Zelle mit ganz älterem Datum (01.01.1400), damit ein neuer Eintrag zwingend angelegt wird
       if (r > 0)
       {
-        // The previous entry is read from the grid's last row, not row r-1.
-        Entry lastentry  =  (Entry)this.m_Grid[this.m_Grid.Rows-1,0].Tag;
+        Entry lastentry  =  (Entry)this.m_Grid[r-1,0].Tag;
         if (lastentry != null)
           c1 = new SourceGrid.Cell(e.GetTimeString(lastentry.Time), null, m_DateCellVP);
         else
@@ -208,8 +207,7 @@ namespace Rennodex.Basics.Protocol
       this.m_Grid[r,0]  =  c1;
       this.m_Grid[r,1]  =  c2;
 
-      // Auto size is applied to the grid's last row, not to row r.
-      this.m_Grid.AutoSizeRow(this.m_Grid.Rows-1, 10);
+      this.m_Grid.AutoSizeRow(r, 10);
     }
     #endregion
 
