@@ -16,7 +16,7 @@ namespace Rennodex.Items
 		/// Holds the contents; this container is set as the list's Parent so that path lookups can
 		/// walk upward.
 		/// </summary>
-		protected ItemList m_ItemList;
+		protected ItemList m_ItemList=new ItemList();
 
 		/// <summary>
 		/// Default constructor
@@ -63,6 +63,7 @@ namespace Rennodex.Items
 			XmlElement node=(XmlElement)doc.SelectSingleNode("ContainerItem");
 			if(node!=null)
 				ReadDOM(node);
+			m_ItemList.Parent=this;
 		}
 
 		/// <summary>
@@ -81,6 +82,9 @@ namespace Rennodex.Items
 			WriteDOM(root);
 			doc.AppendChild(root);
 			info.AddValue("ContainerItem",doc.InnerXml);
+			// Thing's serialization constructor asks for this key; the Thing data itself was read
+			// from the Item data already, and this element is not named Thing.
+			info.AddValue("Thing",doc.InnerXml);
 		}
 
 		public override void WriteDOM(XmlElement e)
@@ -108,6 +112,15 @@ namespace Rennodex.Items
 		}
 
 		public override string ItemType{ get {return "Container"; }}
+
+		/// <summary>
+		/// A change of the contents counts as a change of the container.
+		/// </summary>
+		public override bool IsModified
+		{
+			get { return base.IsModified || m_ItemList.IsModified; }
+			set { base.IsModified=value; m_ItemList.IsModified=value; }
+		}
 		public override bool IsContainer { get { return true; }}
 
 		public override ItemList ItemList

@@ -73,6 +73,9 @@ namespace Rennodex.Items
 			WriteDOM(root);
 			doc.AppendChild(root);
 			info.AddValue("Food",doc.InnerXml);
+			// Thing's serialization constructor asks for this key; the Thing data itself was read
+			// from the Item data already, and this element is not named Thing.
+			info.AddValue("Thing",doc.InnerXml);
 		}
 
 		public override void WriteDOM(XmlElement e)

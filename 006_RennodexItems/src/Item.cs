@@ -144,6 +144,7 @@ namespace Rennodex.Items
 			m_Parent = null;
 			m_Name = i.Name;
 			m_Quality = i.Quality;
+			m_ItemSet = i.ItemSet;
 		}
 
 		protected void CopyDeepFrom(Item i)
@@ -151,6 +152,7 @@ namespace Rennodex.Items
 			m_Parent = null;
 			m_Name = i.Name;
 			m_Quality = i.Quality;
+			m_ItemSet = i.ItemSet;
 		}
 	}
 }

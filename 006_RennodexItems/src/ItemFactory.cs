@@ -41,7 +41,7 @@ namespace Rennodex.Items
 
 				string basecodepath=(string)((OptionService)ServiceProvider.GetService("OptionService")).GetOption("General.BaseCodePath");
 
-				Assembly asm=System.Reflection.Assembly.LoadFile(basecodepath + @"\" +doc.DocumentElement.GetAttribute("ASSEMBLY"));
+				Assembly asm=System.Reflection.Assembly.LoadFrom(basecodepath + @"\" +doc.DocumentElement.GetAttribute("ASSEMBLY"));
 				Type type=asm.GetType(doc.DocumentElement.GetAttribute("NAMESPACE") + "." + doc.DocumentElement.GetAttribute("CLASS"));
 
 				descriptor.TypeName=doc.DocumentElement.GetAttribute("NAME");

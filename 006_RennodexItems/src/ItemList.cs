@@ -391,7 +391,11 @@ namespace Rennodex.Items
 		{
 			// Appends to the existing items without clearing them.
 			foreach(Item item in il)
-				m_Items.Add(item.Clone());
+			{
+				Item clone=item.Clone();
+				m_Items.Add(clone);
+				clone.Parent=this;
+			}
 		}
 		public string GetPath()
 		{

@@ -698,17 +698,13 @@ namespace Rennodex.Items
 			{
 				case ItemTreeViewMode.Database : 
 				{
-					ItemListTreeNode iltn = null;
-					if (tn is ItemTreeNode)
-					{
-						// An item node's parent is assumed to be its type group node.
-						iltn = (ItemListTreeNode)tn.Parent;
-					}
-					else
-					{
-						iltn = (ItemListTreeNode)tn;
-					}
-					Item i = ItemFactory.NewItem(iltn.ItemType);
+					// The type is the one of the group the selection is in; with nothing selected
+					// there is none.
+					while (tn != null && !(tn is ItemListTreeNode))
+						tn = tn.Parent;
+					if (tn == null)
+						break;
+					Item i = ItemFactory.NewItem(((ItemListTreeNode)tn).ItemType);
 					// The item is added only if the edit dialog reports acceptance.
 					if (i.Edit(m_TreeView))	m_ItemList.Add(i);
 
