@@ -93,6 +93,18 @@ namespace Rennodex.Tests
 		}
 
 		[Fact]
+		public void TouchPanesOpenAtTheSizeOfTheirControl()
+		{
+			m_App.Frame.Refresh();
+			Control skills = m_App.Pane("Skills");
+			skills.Size = new Size(300, 100);
+			IWindowManager wm = (IWindowManager)ServiceProvider.GetService("WindowManager");
+			wm.OpenTouchPane("Skills");
+			Assert.Equal(new Size(306, 104), skills.Parent.Parent.Size);
+			wm.CloseTouchPane(DockSide.left, skills);
+		}
+
+		[Fact]
 		public void AboutListsTheLoadedPlugIns()
 		{
 			string[] names = null;

@@ -234,9 +234,10 @@ namespace ApplicationFramework
 
 			// Get the correct formatstring
 			// for drawing text and icon
-			System.Drawing.StringFormat f = System.Drawing.StringFormat.GenericDefault;
-			// StringFormat.GenericDefault returns a new instance, so changing its flags here does
-			// not leak to other callers. Top and Bottom docks keep horizontal text.
+			// A copy of StringFormat.GenericDefault, which Mono shares with every caller (and every
+			// MeasureString without a format), so changing its flags here must not touch it. Top and
+			// Bottom docks keep horizontal text.
+			System.Drawing.StringFormat f = new System.Drawing.StringFormat(System.Drawing.StringFormat.GenericDefault);
 			f.FormatFlags = 0;
 			switch (m_Parent.Dock) {
 			case DockStyle.Right:

@@ -19,5 +19,16 @@ namespace ApplicationFramework
 			}
 			return build.ToString();
 		}
+
+		//converts a hex number in string format (as BytesToHexString writes it) back to a byte array
+		public static byte[] HexStringToByte(string hex)
+		{
+			byte[] data = new byte[hex.Length/2];
+			for(int i=0;i<data.Length;i++)
+			{
+				data[i] = System.Convert.ToByte(hex.Substring(i*2, 2), 16);
+			}
+			return data;
+		}
 	}
 }

@@ -9,5 +9,6 @@ namespace Rennodex.Basics
 		Aralius /*Solar Disk*/, Feniri /*Dragon*/, Ahnu /*Dragon*/, 
 		Angberelius /*Chariot*/, Nadai /*Empress*/, Hirin/*Mirror*/, 
 		Tarael /*Scales*/, Tai/*Border Lily*/, Skorus /*Claw*/, 
-		Masara /*Ankh*/, Lado /*Gates*/} 
+		Masara /*Ankh*/, Lado /*Gates*/,
+		None } 
 }

@@ -704,7 +704,7 @@ namespace Rennodex.HMGold {
 			// 
 			// m_ItemSetCtrl
 			// 
-			this.m_ItemSetCtrl.ItemSet = Rennodex.Items.ItemSet.Standard;
+			this.m_ItemSetCtrl.ItemSet = Rennodex.Items.ItemSet.All;
 			this.m_ItemSetCtrl.Location = new System.Drawing.Point(344, 8);
 			this.m_ItemSetCtrl.Name = "m_ItemSetCtrl";
 			this.m_ItemSetCtrl.Size = new System.Drawing.Size(136, 40);

@@ -340,6 +340,26 @@ namespace Rennodex.HMGold
 			public readonly byte [] LocationChances;
 			public readonly Point [] Cells;
 
+			/// <summary>
+			/// Reads Name, Short, Locations and Chances (comma-separated location positions and
+			/// their chances) and Cells ("x,y" pairs separated by ';').
+			/// </summary>
+			public MissileGroup(
+				XmlElement node)
+			{
+				this.Name = node.GetAttribute("Name");
+				this.ShortName = node.GetAttribute("Short");
+				this.LocationIndices = Array.ConvertAll(node.GetAttribute("Locations").Split(','), byte.Parse);
+				this.LocationChances = Array.ConvertAll(node.GetAttribute("Chances").Split(','), byte.Parse);
+				string[] cells = node.GetAttribute("Cells").Split(';');
+				this.Cells = new Point[cells.Length];
+				for (int i = 0; i < cells.Length; i++)
+				{
+					string[] xy = cells[i].Split(',');
+					this.Cells[i] = new Point(int.Parse(xy[0]), int.Parse(xy[1]));
+				}
+			}
+
 			public bool ContainsCell(
 				int x,
 				int y)

@@ -673,8 +673,8 @@ namespace Rennodex.HMGold
 			RectangleF left, right;
 
 			// Section title
-			rr = new RoundedRectangle(70, 73,
-				45, 7, (float)1.5);
+			rr = new RoundedRectangle(new RectangleF(70, 73,
+				45, 7), (float)1.5);
 			printdata.Graphics.FillPath(printdata.HeaderBrush, rr.Path);
 			printdata.Graphics.DrawPath(printdata.LinePen, rr.Path);
 			printdata.Graphics.DrawString("Appearance", printdata.FontH1,
@@ -796,7 +796,7 @@ namespace Rennodex.HMGold
 			printdata.Graphics.DrawString("Medical", printdata.FontH3,
 				printdata.TextBrush, left.Left + 1, left.Top, printdata.SFLeftTop);
 
-			rr = new RoundedRectangle(20, 82, 45, 6.4f, 1.5f);
+			rr = new RoundedRectangle(new RectangleF(20, 82, 45, 6.4f), 1.5f);
 			printdata.Graphics.FillPath(printdata.FieldBrush, rr.Path);
 			printdata.Graphics.DrawPath(printdata.LinePen, rr.Path);
 			printdata.Graphics.DrawString("Species", printdata.FontH3,

@@ -110,7 +110,7 @@ namespace Rennodex.HMGold
 
 			// The same rounded shape is reused for every field: PrintAttribute overwrites its
 			// Rectangle, so the header must be drawn first.
-			RoundedRectangle r = new RoundedRectangle(120f, 73f, 23f, 7f, 1.5f);
+			RoundedRectangle r = new RoundedRectangle(new RectangleF(120f, 73f, 23f, 7f), 1.5f);
 			printdata.Graphics.FillPath(printdata.HeaderBrush, r.Path);
 			printdata.Graphics.DrawPath(printdata.LinePen, r.Path);
 

@@ -16,7 +16,6 @@ namespace Rennodex.HMGold
 	// project references
 	using Rennodex.Items;
 	using ApplicationFramework;
-	using Rennodex.Basics.XML;
 	using Rennodex.Basics;
 	using Rennodex.Skills;
 	using Rennodex.Items;
@@ -313,11 +312,11 @@ namespace Rennodex.HMGold
 				return 3;
 			if( (itemset & ItemSet.Home) != 0 )
 				return 4;
-			if( (itemset & ItemSet.CustomSet1) != 0 )
+			if( (itemset & ItemSet.OwnSet1) != 0 )
 				return 5;
-			if( (itemset & ItemSet.CustomSet2) != 0 )
+			if( (itemset & ItemSet.OwnSet2) != 0 )
 				return 6;
-			if( (itemset & ItemSet.CustomSet3) != 0 )
+			if( (itemset & ItemSet.OwnSet3) != 0 )
 				return 7;
 			// No flag matched. Index 8 is past the eight combat combo items, which run from 0 to
 			// 7.
@@ -341,11 +340,11 @@ namespace Rennodex.HMGold
 				return 4;
 			if( (itemset & ItemSet.Home) != 0 )
 				return 5;
-			if( (itemset & ItemSet.CustomSet1) != 0 )
+			if( (itemset & ItemSet.OwnSet1) != 0 )
 				return 6;
-			if( (itemset & ItemSet.CustomSet2) != 0 )
+			if( (itemset & ItemSet.OwnSet2) != 0 )
 				return 7;
-			if( (itemset & ItemSet.CustomSet3) != 0 )
+			if( (itemset & ItemSet.OwnSet3) != 0 )
 				return 8;
 			// No flag matched. Index 9 is past the nine equipment combo items, which run from 0 to
 			// 8.
@@ -371,11 +370,11 @@ namespace Rennodex.HMGold
 				case 4:
 					return ItemSet.Home;
 				case 5:
-					return ItemSet.CustomSet1;
+					return ItemSet.OwnSet1;
 				case 6:
-					return ItemSet.CustomSet2;
+					return ItemSet.OwnSet2;
 				case 7:
-					return ItemSet.CustomSet3;
+					return ItemSet.OwnSet3;
 				default:
 					return ItemSet.All;
 			}
@@ -402,11 +401,11 @@ namespace Rennodex.HMGold
 				case 5:
 					return ItemSet.Home;
 				case 6:
-					return ItemSet.CustomSet1;
+					return ItemSet.OwnSet1;
 				case 7:
-					return ItemSet.CustomSet2;
+					return ItemSet.OwnSet2;
 				case 8:
-					return ItemSet.CustomSet3;
+					return ItemSet.OwnSet3;
 				default:
 					return ItemSet.All;
 			}

@@ -35,35 +35,30 @@ namespace Rennodex.HMGold
 
 			m_SkillType = type; 
 
-			// The type decides which physical penalties apply by default. Martial and melee skills
-			// also get the name "Unarmed".
+			// The type decides which physical penalties apply by default. Combat skills also get
+			// the name "Unarmed".
 			switch( type ) 
 			{ 
-				case SkillType.Martial: 
-				case SkillType.Melee: 
+				case SkillType.Combat: 
 					m_ApplyInjuryMalus = true; 
 					m_ApplyFatigueMalus = true; 
 					m_ApplyEncumbranceMalus = true; 
 					m_Name = "Unarmed"; 
 					break; 
 
-				case SkillType.Missile: 
-					m_ApplyInjuryMalus = true; 
-					m_ApplyFatigueMalus = false; 
-					m_ApplyEncumbranceMalus = false; 
-					break; 
-
-				case SkillType.Artisan: 
+				case SkillType.Craft: 
 				case SkillType.Physical: 
-				case SkillType.Sports: 
 					m_ApplyInjuryMalus = true; 
 					m_ApplyFatigueMalus = true; 
 					m_ApplyEncumbranceMalus = false; 
 					break; 
 						
-				case SkillType.Knowledge: 
-				case SkillType.Practical: 
-				case SkillType.Science: 
+				case SkillType.Communication: 
+				case SkillType.Language: 
+				case SkillType.Script: 
+				case SkillType.Psionics: 
+				case SkillType.Magic: 
+				case SkillType.Ritual: 
 					m_ApplyInjuryMalus = false; 
 					m_ApplyFatigueMalus = false; 
 					m_ApplyEncumbranceMalus = false; 

@@ -87,7 +87,8 @@ namespace Rennodex.HMGold
 		/// <summary>
 		/// Maps a sunsign's position in sequence (0-11) to its index in the alphabetical list the
 		/// sunsign combo boxes show, so the result can be used as a SelectedIndex. For example,
-		/// sequence 0 gives 11, the last entry. Any value outside 0-11 throws.
+		/// sequence 0 gives 11, the last entry. None (12) gives -1, no selection; any other value
+		/// outside 0-11 throws.
 		/// </summary>
 		static public int SunsignSequenceToAlpha(int i)
 		{
@@ -105,13 +106,14 @@ namespace Rennodex.HMGold
 				case 9: return 8;
 				case 10: return 6;
 				case 11: return 5;
+				case 12: return -1;
 				default: throw new Exception("unknown Sunsign");
 			}
 		}
 
 		/// <summary>
 		/// Exact inverse of SunsignSequenceToAlpha: AlphaToSequence(SequenceToAlpha(i)) == i for
-		/// every i in 0-11. The two tables must be changed together, and also whenever the combo
+		/// every i in 0-12. The two tables must be changed together, and also whenever the combo
 		/// item order changes.
 		/// </summary>
 		static public int SunsignAlphaToSequence(int i)
@@ -130,6 +132,7 @@ namespace Rennodex.HMGold
 				case 9: return 8;
 				case 10: return 7;
 				case 11: return 0;
+				case -1: return 12;
 				default: throw new Exception("unknown Sunsign");
 			}
 		}

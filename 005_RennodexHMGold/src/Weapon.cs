@@ -96,7 +96,7 @@ namespace Rennodex.HMGold
 		private DefenseWeaponClass	m_DefenseClass;
 		private short		m_OnlyPrimaryHandMod;
 		private short		m_OnlySecondaryHandMod;
-		private short[]	m_AspectImpactMelee;
+		private short[]	m_AspectImpactMelee = new short[MaxWeaponAspect];
 		private float		m_Value;
 		private float		m_MakeMoney;
 		private short		m_MakeTime;
@@ -107,9 +107,14 @@ namespace Rennodex.HMGold
 		private short		m_LVMissileBlockMod;
 		private short		m_HVMissileBlockMod;
 		private short		m_MagicLevel;
-		private WeaponAspect[]	m_HitAspect;
-		private byte[]			m_MissileAspectHitChance;
-		private WeaponRangeBand[]	m_RangeBands;
+		private WeaponAspect[]	m_HitAspect = new WeaponAspect[3];
+		private byte[]			m_MissileAspectHitChance = new byte[3];
+		// A new weapon cannot be used at range: every band is "n/a" and has no impact.
+		private WeaponRangeBand[]	m_RangeBands = new WeaponRangeBand[MaxRangeBands] {
+			new WeaponRangeBand(-200, false, -1, -1, -1), new WeaponRangeBand(-200, false, -1, -1, -1),
+			new WeaponRangeBand(-200, false, -1, -1, -1), new WeaponRangeBand(-200, false, -1, -1, -1),
+			new WeaponRangeBand(-200, false, -1, -1, -1), new WeaponRangeBand(-200, false, -1, -1, -1),
+			new WeaponRangeBand(-200, false, -1, -1, -1) };
 		private byte		m_DrawWeight;
 		private short		m_MountedMalus;
 		#endregion
@@ -516,14 +521,14 @@ namespace Rennodex.HMGold
 			d.m_NumericValue.Value = (decimal)m_Value;
 			// m_ItemSet is a flag set. Each checkbox mirrors one bit, and on OK the value is
 			// rebuilt from zero, so bits with no checkbox are cleared.
-			d.m_CheckItemSet0.Checked = ( ((int)m_ItemSet & (int)ItemSet.Set0) != 0 );
-			d.m_CheckItemSet1.Checked = ( ((int)m_ItemSet & (int)ItemSet.Set1) != 0 );
-			d.m_CheckItemSet2.Checked = ( ((int)m_ItemSet & (int)ItemSet.Set2) != 0 );
-			d.m_CheckItemSet3.Checked = ( ((int)m_ItemSet & (int)ItemSet.Set3) != 0 );
-			d.m_CheckItemSet4.Checked = ( ((int)m_ItemSet & (int)ItemSet.Set4) != 0 );
-			d.m_CheckItemSet5.Checked = ( ((int)m_ItemSet & (int)ItemSet.Set5) != 0 );
-			d.m_CheckItemSet6.Checked = ( ((int)m_ItemSet & (int)ItemSet.Set6) != 0 );
-			d.m_CheckItemSet7.Checked = ( ((int)m_ItemSet & (int)ItemSet.Set7) != 0 );
+			d.m_CheckItemSet0.Checked = ( ((int)m_ItemSet & (int)ItemSet.Combat) != 0 );
+			d.m_CheckItemSet1.Checked = ( ((int)m_ItemSet & (int)ItemSet.Journey) != 0 );
+			d.m_CheckItemSet2.Checked = ( ((int)m_ItemSet & (int)ItemSet.City) != 0 );
+			d.m_CheckItemSet3.Checked = ( ((int)m_ItemSet & (int)ItemSet.Adventure) != 0 );
+			d.m_CheckItemSet4.Checked = ( ((int)m_ItemSet & (int)ItemSet.Home) != 0 );
+			d.m_CheckItemSet5.Checked = ( ((int)m_ItemSet & (int)ItemSet.OwnSet1) != 0 );
+			d.m_CheckItemSet6.Checked = ( ((int)m_ItemSet & (int)ItemSet.OwnSet2) != 0 );
+			d.m_CheckItemSet7.Checked = ( ((int)m_ItemSet & (int)ItemSet.OwnSet3) != 0 );
 			d.m_ComboSkillGroup.Text = m_SkillName;
 			d.m_TextSkillSpeciality.Text = m_SkillSpecialityName;
 			d.m_NumericAttackClass.Value = (int)m_AttackClass;
@@ -597,14 +602,14 @@ namespace Rennodex.HMGold
 				m_Weight = (float)d.m_NumericWeight.Value;
 				m_Value = (float)d.m_NumericValue.Value;
 				ItemSet s = 0;
-				if( d.m_CheckItemSet0.Checked ) s |= ItemSet.Set0;
-				if( d.m_CheckItemSet1.Checked ) s |= ItemSet.Set1;
-				if( d.m_CheckItemSet2.Checked ) s |= ItemSet.Set2;
-				if( d.m_CheckItemSet3.Checked ) s |= ItemSet.Set3;
-				if( d.m_CheckItemSet4.Checked ) s |= ItemSet.Set4;
-				if( d.m_CheckItemSet5.Checked ) s |= ItemSet.Set5;
-				if( d.m_CheckItemSet6.Checked ) s |= ItemSet.Set6;
-				if( d.m_CheckItemSet7.Checked ) s |= ItemSet.Set7;
+				if( d.m_CheckItemSet0.Checked ) s |= ItemSet.Combat;
+				if( d.m_CheckItemSet1.Checked ) s |= ItemSet.Journey;
+				if( d.m_CheckItemSet2.Checked ) s |= ItemSet.City;
+				if( d.m_CheckItemSet3.Checked ) s |= ItemSet.Adventure;
+				if( d.m_CheckItemSet4.Checked ) s |= ItemSet.Home;
+				if( d.m_CheckItemSet5.Checked ) s |= ItemSet.OwnSet1;
+				if( d.m_CheckItemSet6.Checked ) s |= ItemSet.OwnSet2;
+				if( d.m_CheckItemSet7.Checked ) s |= ItemSet.OwnSet3;
 				m_ItemSet = s;
 				m_SkillName = d.m_ComboSkillGroup.Text;
 				m_SkillSpecialityName = d.m_TextSkillSpeciality.Text;

@@ -137,8 +137,8 @@ namespace Rennodex.HMGold {
 			node.SetAttribute ("UntreatedDays", m_UntreatedDays.ToString());
 			
 			XmlElement xec = node.OwnerDocument.CreateElement("Location");
-			// The location is saved as its body type table number plus an index, not as a name.
-			xec.SetAttribute ("BodyTypeTable", ((int)m_Location.BodyTypeTable).ToString());
+			// The location is saved as its body type table's name plus an index.
+			xec.SetAttribute ("BodyTypeTable", m_Location.BodyTypeTable.ToString());
 			xec.SetAttribute ("Index", m_Location.Index.ToString());
 			node.AppendChild (xec);
 		}
@@ -336,10 +336,10 @@ namespace Rennodex.HMGold {
 		/// </summary>
 		public string BloodlossTreatmentResult (Success s) {
 			switch (s) {
-				case Success.AstoundingSuccess :
+				case Success.CS :
 					return String.Format ("The bleeding of {0}'s {1} has been stopped",
 									Character.Name, LocationText);
-				case Success.OrdinarySuccess :
+				case Success.MS :
 					if (this.BleedingRate == 1) {
 						return String.Format ("The bleeding of {0}'s {1} has been stopped after some more bloodloss", 
 									Character.Name, LocationText);
@@ -347,7 +347,7 @@ namespace Rennodex.HMGold {
 						return String.Format ("The bleeding of {0}'s {1} has been lowered but it is still bleeding", 
 									Character.Name, LocationText);
 					}
-				case Success.CriticalFailure : case Success.OrdinaryFailure :
+				case Success.CF : case Success.MF :
 					return String.Format ("The bleeding of {0}'s {1} was not stopped and continues bleeding",
 								Character.Name, LocationText);
 				default : throw new Exception ("Should never reach this line");
@@ -360,11 +360,11 @@ namespace Rennodex.HMGold {
 		/// </summary>
 		public void ApplyBloodlossTreatment (Success s) {
 			switch (s) {
-				case Success.AstoundingSuccess :
+				case Success.CS :
 					m_BleedingRate = 0;
 					OnChanged();
 					return;
-				case Success.OrdinarySuccess :
+				case Success.MS :
 					this.m_BleedingRate--;
 					OnChanged();
 					return;
@@ -446,7 +446,7 @@ namespace Rennodex.HMGold {
 		/// </summary>
 		public int HealingEML {
 			get {
-				if ( (HRTargetType)ApplicationFramework.OptionService.GetValue ("Character.Health.HealingRoll") == HRTargetType.EML ) {
+				if ( (HRTargetType)ApplicationFramework.OptionService.GetValue ("Character.Health.HealingRoll") == HRTargetType.Condition ) {
 					if (m_Infected) {
 						return ((ISkills)((object) Character)).GetML("Condition") + 5*(int)m_InfectedHR;
 					} else {
@@ -473,28 +473,28 @@ namespace Rennodex.HMGold {
 			}
 			if (this.IsInfected) {
 				switch (success) {
-					case Success.CriticalFailure : 
+					case Success.CF : 
 						if (m_InfectedHR <= 2) { // death (2-InfectedHR <= 0)
 							s += "the infection finally won! The character DIES from gangerene!!!!";
 						} else {
 							s += "the infection has worsened dramatically! 40% chance that the infections spreads to adjacent bodyparts!";
 						}
 						break;
-					case Success.OrdinaryFailure :
+					case Success.MF :
 						if (m_InfectedHR <= 1) { // death (1-InfectedHR <= 0)
 							s += "the infection finally won! The character DIES from gangerene!!!!";
 						} else {
 							s += "the infection has worsened! 20% chance that the infections spreads to adjacent bodyparts!";
 						}
 						break;
-					case Success.OrdinarySuccess :
+					case Success.MS :
 						if (m_InfectedHR >= 5) {
 							s += "the infection has finally been defeated!";
 						} else {
 							s += "the infection has improved dramatically, but is not yet defeated";
 						}
 						break;
-					case Success.AstoundingSuccess :
+					case Success.CS :
 						if (m_InfectedHR >= 4) {
 							s += "the infection has finally been defeated!";
 						} else {
@@ -505,14 +505,14 @@ namespace Rennodex.HMGold {
 			} else {
 				// not already infected
 				switch (success) {
-					case Success.CriticalFailure :
+					case Success.CF :
 						if (this.IsOpenWound) {
 							s += "is now infected!";
 						} else {
 							s += "no improvement.";
 						}
 						break;
-					case Success.OrdinaryFailure :
+					case Success.MF :
 						// An ordinary failure infects an open wound only if an earlier healing
 						// roll was already made. A critical failure infects an open wound on the
 						// first roll too.
@@ -522,7 +522,7 @@ namespace Rennodex.HMGold {
 							s += "no improvement.";
 						}
 						break;
-					case Success.OrdinarySuccess :
+					case Success.MS :
 						if (m_IP == 1) {
 							s += "has completely healed";
 							if (m_HR == HealingRate.GI) {
@@ -535,7 +535,7 @@ namespace Rennodex.HMGold {
 							s += "has improved by 1";
 						}
 						break;
-					case Success.AstoundingSuccess :
+					case Success.CS :
 						if (m_IP <= 2) {
 							s += "has completely healed";
 							if (m_HR == HealingRate.GI) {
@@ -562,7 +562,7 @@ namespace Rennodex.HMGold {
 				if (m_Infected) {
 					// healing if already infected
 					switch (s) {
-						case Success.CriticalFailure :
+						case Success.CF :
 							// A critical failure lowers the infection rate by 2 and an ordinary
 							// failure by 1. Reaching 0 or below kills the character and leaves
 							// m_InfectedHR at 0, which also keeps the unsigned byte from wrapping.
@@ -574,7 +574,7 @@ namespace Rennodex.HMGold {
 								m_InfectedHR -= 2;
 							}
 							break;
-						case Success.OrdinaryFailure :
+						case Success.MF :
 							if (m_InfectedHR <= 1) {
 								((IHealth)((object)Character)).Dead = true;
 								((IHealth)((object)Character)).Prone = true;
@@ -583,7 +583,7 @@ namespace Rennodex.HMGold {
 								m_InfectedHR--;
 							};
 							break;
-						case Success.OrdinarySuccess :
+						case Success.MS :
 							// Defeating the infection sets its rate to 6 and clears the flag. m_HR
 							// is not changed.
 							if (m_InfectedHR >= 5) {
@@ -593,7 +593,7 @@ namespace Rennodex.HMGold {
 								m_InfectedHR += 2;
 							}
 							break;
-						case Success.AstoundingSuccess :
+						case Success.CS :
 							if (m_InfectedHR >= 4) {
 								m_InfectedHR = 6;
 								m_Infected = false;
@@ -605,7 +605,7 @@ namespace Rennodex.HMGold {
 				} else {
 					// healing if not already infected
 					switch (s) {
-						case Success.CriticalFailure :
+						case Success.CF :
 							if (IsOpenWound) {
 								m_Infected = true;
 								// The starting infection rate depends on the current healing rate.
@@ -623,7 +623,7 @@ namespace Rennodex.HMGold {
 								}
 							}
 							break;
-						case Success.OrdinaryFailure :
+						case Success.MF :
 							if (m_AlreadyHealingRolled && IsOpenWound) {
 								m_Infected = true;
 								switch (m_HR) {
@@ -638,7 +638,7 @@ namespace Rennodex.HMGold {
 								}
 							}
 							break;
-						case Success.OrdinarySuccess :
+						case Success.MS :
 							// Healing down to 0 IP removes the wound from the character's wound
 							// list. For example, 2 IP with an astounding success gives 0.
 							if (m_IP == 1) {
@@ -648,7 +648,7 @@ namespace Rennodex.HMGold {
 								m_IP--;
 							}
 							break;
-						case Success.AstoundingSuccess :
+						case Success.CS :
 							if (m_IP <= 2) {
 								m_IP = 0;
 								((IHealth)((object)Character)).WoundList.Del(this);

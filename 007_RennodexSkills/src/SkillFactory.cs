@@ -28,7 +28,7 @@ namespace Rennodex.Skills
          doc.Load(metainfodir+@"\SkillImplementor.xml");
 
          string BaseCodeDir=(string)((ApplicationFramework.OptionService)ApplicationFramework.ServiceProvider.GetService("OptionService")).GetOption("General.BaseCodePath");
-         Assembly asm=Assembly.LoadFile(BaseCodeDir+@"\"+doc.DocumentElement.GetAttribute("ASSEMBLY"));
+         Assembly asm=Assembly.LoadFrom(BaseCodeDir+@"\"+doc.DocumentElement.GetAttribute("ASSEMBLY"));
 
          Type t=asm.GetType(doc.DocumentElement.GetAttribute("NAMESPACE")+"."+doc.DocumentElement.GetAttribute("CLASS"));
          // get the constructor for parameterless (default) object creation
