@@ -135,10 +135,10 @@ namespace Rennodex.HMGold
 			if(ll == null)
 				throw new Exception("Wie: keine Locations in der Rüstung");
 			XmlNodeList idxlist = ll.SelectNodes("Index");
+			// The locations read replace any there were (deserialization reads them twice).
+			m_Locations.Clear();
 			foreach(XmlElement idxe in idxlist)
 			{
-				// Indices are appended, not replaced, so this relies on m_Locations being empty
-				// when ReadDOM is called.
 				m_Locations.Add(short.Parse(idxe.InnerText));
 			}
 		}
@@ -299,6 +299,8 @@ namespace Rennodex.HMGold
 			d.m_NumQuality.Value = m_Quality;
 			d.m_NumWeight.Value = (decimal)m_Weight;
 			d.m_NumValue.Value = (decimal)m_Value;
+			// Natural comes before the material, as ticking it switches the material to Custom.
+			d.m_CheckNatural.Checked = m_IsNatural;
 			// The combo index is taken as the enum value, so the combo items must be in
 			// ArmorMaterial order.
 			d.m_ComboMaterial.SelectedIndex = (int)m_Material;
@@ -311,7 +313,6 @@ namespace Rennodex.HMGold
 			d.m_NumBite.Value = m_CustomProtection[6];
 			d.m_NumClaw.Value = m_CustomProtection[7];
 			d.m_NumStab.Value = m_CustomProtection[8];
-			d.m_CheckNatural.Checked = m_IsNatural;
 			d.m_ComboLocationTable.SelectedItem = m_BodyTypeTable;
 			d.m_NumSize.Value = m_Size;
 			d.m_NumMagicLevel.Value = m_MagicLevel;

@@ -26,15 +26,15 @@ namespace Rennodex.HMGold
 
 		/// <summary>
 		/// Rows are indexed by attack class A0..A5 and columns by (int)DefenseWeaponClass, so the
-		/// defence enum must have no more than seven values, in column order.
+		/// defence enum must have no more than eight values, in column order.
 		/// </summary>
 		private static int[,] WeaponClassMods = new int[,] {
-		{  0, -5, -10, -15, -15, -10,  -5 } ,	// A0
-		{  5,  0,  -5, -10, -20, -15, -10 } ,	// A1
-		{ 10,  5,   0,  -5, -15, -20, -15 } ,	// A2
-		{ 15, 10,   5,   0, -10, -15, -20 } ,	// A3
-		{ 20, 15,  10,   5,  -5, -10, -15 } ,	// A4
-		{ 25, 20,  15,  10,   0,  -5, -10 }		// A5
+		{  0, -5, -10, -15, -15, -10,  -5,   0 } ,	// A0
+		{  5,  0,  -5, -10, -20, -15, -10,  -5 } ,	// A1
+		{ 10,  5,   0,  -5, -15, -20, -15, -10 } ,	// A2
+		{ 15, 10,   5,   0, -10, -15, -20, -15 } ,	// A3
+		{ 20, 15,  10,   5,  -5, -10, -15, -20 } ,	// A4
+		{ 25, 20,  15,  10,   0,  -5, -10, -15 }		// A5
 			};
 
 		/// <summary>
@@ -412,7 +412,7 @@ namespace Rennodex.HMGold
 
 		public bool IsShield
 		{
-			get{ return m_SkillName == "Shield"; }
+			get{ return m_SkillName == "Shields"; }
 		}
 
 		/// <summary>
