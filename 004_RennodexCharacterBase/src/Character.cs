@@ -341,7 +341,7 @@ namespace Rennodex.CharacterBase
 			if (filepath == null || filepath.Length == 0)
 			{
 				OptionService os = (OptionService)ServiceProvider.GetService("OptionService");
-				filepath = (string)os.GetOption("General.BaseUserPath") + Name + ".RENNODEXCharacter";
+				filepath = Path.Combine((string)os.GetOption("General.BaseUserPath"), Name + ".RENNODEXCharacter");
 			}
 
 			SaveFileDialog sfd = new SaveFileDialog();
@@ -442,8 +442,9 @@ namespace Rennodex.CharacterBase
 			OptionService os = (OptionService)ServiceProvider.GetService("OptionService");
 			string filepath = (string)os.GetOption("General.BaseDataPath");
 			// This replaces the embedded default image with a file under the data path and throws
-			// if that file is missing.
-			m_Image = Image.FromFile(filepath + "\\Icons\\Knight1.png");
+			// if that file is missing. Image.FromFile is given a path in this system's own form,
+			// as it bypasses the runtime's path mapping.
+			m_Image = Image.FromFile(Path.Combine(filepath, "Icons", "Knight1.png").Replace('\\', Path.DirectorySeparatorChar));
 		}
 
 		/// <summary>

@@ -150,6 +150,9 @@ namespace Rennodex.CharacterBase
 					assemblyrefs,
 					g_BaseCodePath + "\\Rennodex.Character.dll", 
 					GenerateExecutable );
+			// The references are bare file names: they are looked up in the program's folder, not
+			// in the folder the program was started from.
+			options.CompilerOptions = "-lib:\"" + g_BaseCodePath + "\"";
 
 			System.CodeDom.Compiler.CompilerResults result = c.CompileAssemblyFromFile( options, g_BaseCodePath + "\\Rennodex.Character.cs" );
 			

@@ -228,9 +228,8 @@ namespace Rennodex.CharacterBase {
         DialogResult retval = MessageBox.Show("The NPC has been changed. Do you want to save the data before closing?", "Close Character Editor", MessageBoxButtons.OKCancel);
 
         if (retval == DialogResult.OK) {
-          // Saves to the stored path even when it is empty, unlike the Save menu, which falls back
-          // to SaveAs.
-          m_Character.Save(m_Character.FilePath);
+          // As the Save menu: a character without a file is saved with SaveAs.
+          m_MenuFileSave_Click(this, EventArgs.Empty);
         }
       }
 

@@ -131,9 +131,10 @@ namespace Rennodex.CharacterBase
 		public override void OpenFile(string filename)
 		{
 			BaseCharacter npc = LoadCharacterFromFile( filename );
-			// A file without a "Character" root makes LoadCharacterFromFile return null, and this
-			// call then fails.
-			npc.Edit();
+			// A file without a "Character" root makes LoadCharacterFromFile return null: there is
+			// nothing to edit.
+			if (npc != null)
+				npc.Edit();
 		}
 
 		public override void OnInitProject()
