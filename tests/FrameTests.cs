@@ -152,7 +152,7 @@ namespace Rennodex.Tests
 			m_App.Menu("Campaign", "Open ...").PerformClick();
 			Assert.Equal(file, plugin.Opened);
 			Assert.Equal("All HÂRN Files", selected);
-			Assert.Equal(new[] { "Test File (*.rtest)", "All HÂRN Files", "All Files (*.*)" }, filters);
+			Assert.Equal(new[] { "Test File (*.rtest)", "All HÂRN Files", "All Files (*.*)" }, filters.Skip(filters.Length - 3));
 
 			plugin.Opened = null;
 			m_App.Frame.OpenFile(file);

@@ -159,6 +159,10 @@ internal class GuiDataRadio : GuiDataBase
 			m_TempValue = Decimal.Parse(val);
 		else if (m_Option.Type == typeof(System.String))
 			m_TempValue = val;
+		else if (m_Option.Type == typeof(System.Boolean))
+			m_TempValue = Boolean.Parse(val);
+		else if (m_Option.Type.IsEnum)
+			m_TempValue = Enum.Parse(m_Option.Type, val);
 	}
 
 }

@@ -78,7 +78,9 @@ namespace ApplicationFramework.Options
 					Assembly typeassembly = null;
 					try
 					{
-						typeassembly = Assembly.LoadFrom(val + ".dll");
+						// Looked up in the program's folder, in the form of path the plug-in loader
+						// uses, so that both get the same assembly.
+						typeassembly = Assembly.LoadFrom(Path.GetDirectoryName(typeof(Option).Assembly.Location) + "\\" + val + ".dll");
 					}
 					catch (FileNotFoundException)
 					{
