@@ -325,6 +325,12 @@ namespace Rennodex.HMGold
       // The wound list needs the owning character as well; the constructor only gave it null.
       m_Character = c;
       m_Wounds.Character = c;
+      m_Wounds.Changed += new WoundListEventHandler( WoundsChanged );
+    }
+
+    private void WoundsChanged( object sender, WoundListEventArgs e )
+    {
+      m_Character.OnChanged( SectionName );
     }
 
     public void Write( XmlElement charnode )

@@ -95,6 +95,7 @@ namespace Rennodex.HMGold
 		{
 			m_Wounds.Add(w);
 			w.Character = m_Character;
+			w.Changed += new EventHandler(WoundChanged);
 			if (w.IsShockWound) m_ShockWound = w;
 			OnChanged(WoundListEventType.Added, w);
 			return true;
@@ -103,6 +104,7 @@ namespace Rennodex.HMGold
 		public void Del(Wound w)
 		{
 			m_Wounds.Remove(w);
+			w.Changed -= new EventHandler(WoundChanged);
 			w.Character = null;
 			if (w.IsShockWound) m_ShockWound = null;
 			this.OnChanged(WoundListEventType.Removed, w);
@@ -186,6 +188,7 @@ namespace Rennodex.HMGold
 				w = new Wound();
 				w.ReadDOM(sub);
 				m_Wounds.Add(w);
+				w.Changed += new EventHandler(WoundChanged);
 			}
 			// Called with null because the sender is not used.
 			OnDeserialization(null);
