@@ -64,6 +64,16 @@ namespace Rennodex.Tests
 			Assert.Equal(72f, ((IAppearance)c).Height);
 			Assert.Equal(appearance.m_ComboHairColor.Text, ((IAppearance)c).HairColor);
 			Assert.Equal(((IAppearance)c).Weight, (float)appearance.m_NumWeight.Value);
+
+			// the light frame's weights rise with the height
+			((IAppearance)c).Frame = 7;
+			float[] weights = new float[3];
+			for (int h = 0; h < 3; h++)
+			{
+				((IAppearance)c).Height = 83 + h;
+				weights[h] = ((IAppearance)c).Weight;
+			}
+			Assert.True(weights[0] < weights[1] && weights[1] < weights[2]);
 			Close(view);
 		}
 

@@ -88,6 +88,7 @@ namespace Rennodex.HMGold
 			this.m_TextLeftHand.Text = "";
 			this.m_TextLeftHand.DragOver += new System.Windows.Forms.DragEventHandler(this.m_TextLeftHand_DragOver);
 			this.m_TextLeftHand.DragEnter += new System.Windows.Forms.DragEventHandler(this.m_TextLeftHand_DragEnter);
+			this.m_TextLeftHand.DragDrop += new System.Windows.Forms.DragEventHandler(this.m_TextLeftHand_DragDrop);
 			// 
 			// m_TextRightHand
 			// 
@@ -101,6 +102,7 @@ namespace Rennodex.HMGold
 			this.m_TextRightHand.Text = "";
 			this.m_TextRightHand.DragOver += new System.Windows.Forms.DragEventHandler(this.m_TextRightHand_DragOver);
 			this.m_TextRightHand.DragEnter += new System.Windows.Forms.DragEventHandler(this.m_TextRightHand_DragEnter);
+			this.m_TextRightHand.DragDrop += new System.Windows.Forms.DragEventHandler(this.m_TextRightHand_DragDrop);
 			// 
 			// m_LabelRight
 			// 
@@ -142,6 +144,21 @@ namespace Rennodex.HMGold
 			} else {
 				e.Effect = DragDropEffects.None;
 			}
+		}
+
+		/// <summary>
+		/// The first dragged item goes into the hand (linked: the item stays where it came from).
+		/// </summary>
+		private void m_TextLeftHand_DragDrop(object sender, System.Windows.Forms.DragEventArgs e)
+		{
+			((IItems)m_Character).LeftHandItem = (Item)((System.Collections.ArrayList)e.Data.GetData(Item.ClipboardFormat))[0];
+			m_TextLeftHand.Text = ((IItems)m_Character).LeftHandItem.Name;
+		}
+
+		private void m_TextRightHand_DragDrop(object sender, System.Windows.Forms.DragEventArgs e)
+		{
+			((IItems)m_Character).RightHandItem = (Item)((System.Collections.ArrayList)e.Data.GetData(Item.ClipboardFormat))[0];
+			m_TextRightHand.Text = ((IItems)m_Character).RightHandItem.Name;
 		}
 
 		private void m_TextLeftHand_DragEnter(object sender, System.Windows.Forms.DragEventArgs e)

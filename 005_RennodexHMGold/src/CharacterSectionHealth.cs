@@ -458,8 +458,10 @@ namespace Rennodex.HMGold
       System.Text.StringBuilder text = new System.Text.StringBuilder( 500 );
       foreach( BaseCharacter c in characters )
       {
-        foreach( Wound w in ((IHealth)c).WoundList )
+        // Backwards by index, as healing a wound completely removes it from the list.
+        for( int i = (int)((IHealth)c).WoundList.Count - 1; i >= 0; --i )
         {
+          Wound w = ((IHealth)c).WoundList[i];
           switch( m_HRAutomatic )
           {
             case HRAutomatic.FullAutomatic:
@@ -489,12 +491,20 @@ namespace Rennodex.HMGold
           }
         }
       }
-      // Deferred wounds are healed only here, after all characters are processed, using the
-      // success each editor currently holds.
+      // Deferred wounds are healed only here, after all characters are processed and the user
+      // has entered the rolls, using the success each editor then holds.
+      if( m_TokenEditors.Count > 0 )
+      {
+        new HealingRollDialog( m_TokenEditors ).ShowDialog();
+      }
       foreach( HRTokenEditor te in m_TokenEditors )
       {
-        te.Wound.ApplyHealing( te.Success );
         text.AppendFormat( "{0}: {1}\n", te.Wound.Character.Name, te.Wound.HealingResult( te.Success ) );
+        te.Wound.ApplyHealing( te.Success );
+      }
+      if( text.Length > 0 )
+      {
+        MessageBox.Show( text.ToString(), "Daily Healing" );
       }
     }
   }

@@ -104,14 +104,25 @@ namespace Rennodex.HMGold
 			charnode.AppendChild(secnode);
 		}
 
-		private static void WriteHand(XmlElement secnode, string hand, Item item)
+		/// <summary>
+		/// An item of the character's own list is written as its path in the list, any other as
+		/// the item itself.
+		/// </summary>
+		private void WriteHand(XmlElement secnode, string hand, Item item)
 		{
 			if (item == null)
 				return;
 			XmlElement handnode = secnode.OwnerDocument.CreateElement(hand);
-			XmlElement itemnode = secnode.OwnerDocument.CreateElement(item.ItemType);
-			item.WriteDOM(itemnode);
-			handnode.AppendChild(itemnode);
+			if (m_ItemList.Contains(item, ItemSet.All))
+			{
+				handnode.SetAttribute("Path", item.GetPath());
+			}
+			else
+			{
+				XmlElement itemnode = secnode.OwnerDocument.CreateElement(item.ItemType);
+				item.WriteDOM(itemnode);
+				handnode.AppendChild(itemnode);
+			}
 			secnode.AppendChild(handnode);
 		}
 
@@ -127,11 +138,13 @@ namespace Rennodex.HMGold
 			m_RightHandItem = ReadHand(secnode, "RightHand");
 		}
 
-		private static Item ReadHand(XmlElement secnode, string hand)
+		private Item ReadHand(XmlElement secnode, string hand)
 		{
 			XmlElement handnode = (XmlElement)secnode.SelectSingleNode(hand);
 			if (handnode == null)
 				return null;
+			if (handnode.HasAttribute("Path"))
+				return m_ItemList.GetItemFromPath(handnode.GetAttribute("Path"));
 			return ItemFactory.NewItem((XmlElement)handnode.FirstChild);
 		}
 

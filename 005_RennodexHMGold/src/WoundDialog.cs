@@ -232,7 +232,7 @@ namespace Rennodex.HMGold
 			// 
 			this.m_NumericBleedingRate.Location = new System.Drawing.Point(336, 72);
 			this.m_NumericBleedingRate.Maximum = new System.Decimal(new int[] {
-																				  2,
+																				  3,
 																				  0,
 																				  0,
 																				  0});
@@ -265,6 +265,12 @@ namespace Rennodex.HMGold
 			this.m_DomainHR.Items.Add("H4");
 			this.m_DomainHR.Items.Add("H5");
 			this.m_DomainHR.Items.Add("H6");
+			this.m_DomainHR.Items.Add("MI");
+			this.m_DomainHR.Items.Add("GI");
+			this.m_DomainHR.Items.Add("EE");
+			this.m_DomainHR.Items.Add("B1");
+			this.m_DomainHR.Items.Add("B2");
+			this.m_DomainHR.Items.Add("B3");
 			this.m_DomainHR.Location = new System.Drawing.Point(92, 20);
 			this.m_DomainHR.Name = "m_DomainHR";
 			this.m_DomainHR.Size = new System.Drawing.Size(72, 20);
@@ -480,8 +486,10 @@ namespace Rennodex.HMGold
 			Wound.m_InfectedHR = (byte)m_NumIHR.Value;
 			Wound.m_Treated = m_CheckTreated.Checked;
 			Wound.m_UntreatedDays = (short)m_NumericUntreatedDays.Value;
-			// SelectedItem is null when no location was chosen.
-			Wound.Location = (HitLocation)m_ComboLocation.SelectedItem;
+			// SelectedItem is null when no location was chosen (the wound's location is not one of
+			// the character's body type); the wound then keeps its location.
+			if (m_ComboLocation.SelectedItem != null)
+				Wound.Location = (HitLocation)m_ComboLocation.SelectedItem;
 		}
 
 		/// <summary>
@@ -514,7 +522,7 @@ namespace Rennodex.HMGold
 		}
 
 		/// <summary>
-		/// Stop Bleeding stays disabled at a bleeding rate of 0; the allowed range is 0 to 2.
+		/// Stop Bleeding stays disabled at a bleeding rate of 0; the allowed range is 0 to 3.
 		/// </summary>
 		private void m_NumericBleedingRate_ValueChanged(object sender, System.EventArgs e)
 		{
