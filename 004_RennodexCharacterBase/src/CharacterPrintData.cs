@@ -49,6 +49,14 @@ namespace Rennodex.CharacterBase
 
 		protected CharacterPrintData()
 		{
+			m_SFCentered.Alignment = StringAlignment.Center;
+			m_SFCentered.LineAlignment = StringAlignment.Center;
+			m_SFLeftTop.Alignment = StringAlignment.Near;
+			m_SFLeftTop.LineAlignment = StringAlignment.Near;
+			m_SFLeftCenter.Alignment = StringAlignment.Near;
+			m_SFLeftCenter.LineAlignment = StringAlignment.Center;
+			m_SFRightCenter.Alignment = StringAlignment.Far;
+			m_SFRightCenter.LineAlignment = StringAlignment.Center;
 		}
 
 		// ======================================

@@ -162,15 +162,15 @@ namespace Rennodex.HMGold
 			PrintSelectDialog dlg = new PrintSelectDialog(printData);
 			if (dlg.ShowDialog() == DialogResult.OK)
 			{
-				printData.CalcPageNumbers();
 				m_PrintDocument.DefaultPageSettings = wm.ApplicationFrame.PageSettings;
+				printData.CalcPageNumbers();
 				printPreviewDialog.Document = m_PrintDocument;
 				printPreviewDialog.ShowDialog();
-				// Disposed only when the selection is confirmed; a cancelled preview leaves them
-				// to the garbage collector.
-				printData.Dispose();
-				printPreviewDialog.Dispose();
 			}
+			// Disposed whether or not the selection was confirmed, which also unhooks the print
+			// data from the shared document.
+			printData.Dispose();
+			printPreviewDialog.Dispose();
 			dlg.Dispose();
 		}
 	}
