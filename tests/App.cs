@@ -151,6 +151,11 @@ namespace Rennodex.Tests
 			return Menu(Frame.Menu, path);
 		}
 
+		public static T Static<T>(Type type, string name)
+		{
+			return (T)type.GetField(name, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(null);
+		}
+
 		public static object Call(object o, string name, params object[] args)
 		{
 			for (Type t = o.GetType(); t != null; t = t.BaseType)

@@ -9,34 +9,31 @@ using Xunit;
 
 namespace Rennodex.Tests
 {
-	/// <summary>The Items plug-in's database pane.</summary>
-	[Collection("App")]
-	public class ItemTests
+	/// <summary>The Items pane (an ItemTreeView in Database mode) as the tests drive it.</summary>
+	public abstract class ItemPaneTests
 	{
-		private readonly App m_App;
-		private readonly ItemTreeView m_Pane;
-		private readonly TreeView m_Tree;
+		protected readonly ItemTreeView m_Pane;
+		protected readonly TreeView m_Tree;
 
-		public ItemTests(App app)
+		protected ItemPaneTests(App app)
 		{
-			m_App = app;
 			((IWindowManager)ServiceProvider.GetService("WindowManager")).OpenTouchPane("Items");
 			m_Pane = (ItemTreeView)app.Pane("Items");
 			m_Tree = App.Field<TreeView>(m_Pane, "m_TreeView");
 		}
 
-		private TreeNode Group(string type)
+		protected TreeNode Group(string type)
 		{
 			return m_Tree.Nodes.Cast<TreeNode>().Single(n => n.Text == type);
 		}
 
-		private void Menu(string name)
+		protected void Menu(string name)
 		{
 			App.Field<MenuItem>(m_Pane, name).PerformClick();
 		}
 
 		/// <summary>New... on a group, the dialog answered by fill.</summary>
-		public Item New<T>(string type, Action<T> fill) where T : ThingDialog
+		protected Item New<T>(string type, Action<T> fill) where T : Form
 		{
 			m_Tree.SelectedNode = Group(type);
 			Item[] before = ItemDatabase.ItemList.Cast<Item>().ToArray();
@@ -46,10 +43,27 @@ namespace Rennodex.Tests
 		}
 
 		/// <summary>The node that shows the item.</summary>
-		private TreeNode Node(Item item)
+		protected TreeNode Node(Item item)
 		{
 			return Group(item.ItemType).Nodes.Cast<TreeNode>().Single(n => App.Prop(n, "Item") == item);
 		}
+
+		/// <summary>Copy and Paste of the item: the pasted item.</summary>
+		protected Item Paste(Item item)
+		{
+			m_Tree.SelectedNode = Node(item);
+			Menu("MenuCopy");
+			Item[] before = ItemDatabase.ItemList.Cast<Item>().ToArray();
+			Menu("MenuPaste");
+			return ItemDatabase.ItemList.Cast<Item>().Except(before).Single();
+		}
+	}
+
+	/// <summary>The Items plug-in's database pane.</summary>
+	[Collection("App")]
+	public class ItemTests : ItemPaneTests
+	{
+		public ItemTests(App app) : base(app) { }
 
 		[Fact]
 		public void PaneShowsAGroupPerTypeAndNewAddsItemsOfEachType()
@@ -107,11 +121,7 @@ namespace Rennodex.Tests
 			chest.ItemList.Add(coin);
 			Assert.True(ItemDatabase.ItemList.IsModified);
 
-			m_Tree.SelectedNode = Node(chest);
-			Menu("MenuCopy");
-			Item[] before = ItemDatabase.ItemList.Cast<Item>().ToArray();
-			Menu("MenuPaste");
-			Item copy = ItemDatabase.ItemList.Cast<Item>().Except(before).Single();
+			Item copy = Paste(chest);
 			Assert.NotSame(chest, copy);
 			Assert.Equal("Chest", copy.Name);
 			Assert.Equal(ItemSet.Home, copy.ItemSet);
@@ -171,7 +181,7 @@ namespace Rennodex.Tests
 			items.Close();
 
 			XmlDocument doc = new XmlDocument();
-			doc.Load(System.IO.Path.Combine((string)OptionService.GetValue("General.BaseDataPath"), "ItemDatabase.RENNODEXItems"));
+			doc.Load(App.Static<string>(typeof(ItemDatabase), "m_sPath"));
 			ItemList read = new ItemList();
 			read.ReadDOM((XmlElement)doc.SelectSingleNode("ItemDatabase"));
 			Item readBox = read.Cast<Item>().Last(i => i.Name == "Box");

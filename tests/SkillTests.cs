@@ -121,7 +121,7 @@ namespace Rennodex.Tests
 			BaseSkill skill = New("Script", d => d.TextName.Text = "Lakise " + Guid.NewGuid());
 			((IPlugInService)ServiceProvider.GetService("PlugInService")).PlugIns.Cast<PlugIn>().Single(p => p.Name == "RENNODEXSkills").Close();
 			XmlDocument doc = new XmlDocument();
-			doc.Load(System.IO.Path.Combine((string)OptionService.GetValue("General.BaseDataPath"), "SkillDatabase.RENNODEXSkills"));
+			doc.Load(App.Static<string>(typeof(SkillDatabase), "m_sPath"));
 			SkillList read = new SkillList();
 			read.ReadDOM((XmlElement)doc.SelectSingleNode("SkillDatabase"));
 			Assert.Equal(SkillType.Script, read.Cast<BaseSkill>().Single(s => s.Name == skill.Name).SkillType);

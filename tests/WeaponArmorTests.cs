@@ -11,46 +11,9 @@ namespace Rennodex.Tests
 {
 	/// <summary>Weapons and armour as item types of the Items pane.</summary>
 	[Collection("App")]
-	public class WeaponArmorTests
+	public class WeaponArmorTests : ItemPaneTests
 	{
-		private readonly ItemTreeView m_Pane;
-		private readonly TreeView m_Tree;
-
-		public WeaponArmorTests(App app)
-		{
-			((IWindowManager)ServiceProvider.GetService("WindowManager")).OpenTouchPane("Items");
-			m_Pane = (ItemTreeView)app.Pane("Items");
-			m_Tree = App.Field<TreeView>(m_Pane, "m_TreeView");
-		}
-
-		private TreeNode Node(Item item)
-		{
-			TreeNode group = m_Tree.Nodes.Cast<TreeNode>().Single(n => n.Text == item.ItemType);
-			return group.Nodes.Cast<TreeNode>().Single(n => App.Prop(n, "Item") == item);
-		}
-
-		private void Menu(string name)
-		{
-			App.Field<MenuItem>(m_Pane, name).PerformClick();
-		}
-
-		private Item New<T>(string type, Action<T> fill) where T : Form
-		{
-			m_Tree.SelectedNode = m_Tree.Nodes.Cast<TreeNode>().Single(n => n.Text == type);
-			Item[] before = ItemDatabase.ItemList.Cast<Item>().ToArray();
-			App.When<T>(d => { fill(d); App.Click(d, "OK"); });
-			Menu("MenuNew");
-			return ItemDatabase.ItemList.Cast<Item>().Except(before).Single();
-		}
-
-		private Item Paste(Item item)
-		{
-			m_Tree.SelectedNode = Node(item);
-			Menu("MenuCopy");
-			Item[] before = ItemDatabase.ItemList.Cast<Item>().ToArray();
-			Menu("MenuPaste");
-			return ItemDatabase.ItemList.Cast<Item>().Except(before).Single();
-		}
+		public WeaponArmorTests(App app) : base(app) { }
 
 		private static XmlElement Written(Item item)
 		{
@@ -136,7 +99,7 @@ namespace Rennodex.Tests
 
 			((IPlugInService)ServiceProvider.GetService("PlugInService")).PlugIns.Cast<PlugIn>().Single(p => p.Name == "RENNODEXItems").Close();
 			XmlDocument doc = new XmlDocument();
-			doc.Load(System.IO.Path.Combine((string)OptionService.GetValue("General.BaseDataPath"), "ItemDatabase.RENNODEXItems"));
+			doc.Load(App.Static<string>(typeof(ItemDatabase), "m_sPath"));
 			ItemList read = new ItemList();
 			read.ReadDOM((XmlElement)doc.SelectSingleNode("ItemDatabase"));
 			Assert.Equal(2, read.Cast<Item>().Count(i => i.Name == sword.Name && Written(i).OuterXml == Written(sword).OuterXml));
