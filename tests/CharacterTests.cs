@@ -141,6 +141,7 @@ namespace Rennodex.Tests
 			Control npcs = m_App.Pane("NPCs");
 			((IWindowManager)ServiceProvider.GetService("WindowManager")).OpenTouchPane("NPCs");
 			TreeView tree = App.Field<TreeView>(npcs, "m_TreeView");
+			Assert.Equal(2, App.Field<ImageList>(npcs, "m_ImageList").Images.Count);
 			TreeNode town = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Townsfolk");
 			tree.SelectedNode = town;
 			App.Field<MenuItem>(npcs, "m_MenuNewFolder").PerformClick();
