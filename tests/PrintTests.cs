@@ -61,9 +61,10 @@ namespace Rennodex.Tests
 			// page 1: the attributes' header and values, the appearance beside them
 			Assert.True(Inked(pages[0].Image, new RectangleF(121, 74, 21, 5)));
 			Assert.True(Inked(pages[0].Image, new RectangleF(71, 74, 43, 5)));
-			// page 2: a weapons table with one row, page 3 the journey items only
+			// page 2: a weapons table with one row and an armour table with none, page 3 the
+			// journey items only
 			Assert.True(Inked(pages[1].Image, new RectangleF(21, 54, 30, 5)));
-			Assert.False(Inked(pages[1].Image, new RectangleF(21, 61, 30, 5)));
+			Assert.False(Inked(pages[1].Image, new RectangleF(21, 78, 30, 5)));
 			Assert.True(Inked(pages[2].Image, new RectangleF(21, 54, 30, 5)));
 			Assert.False(Inked(pages[2].Image, new RectangleF(21, 61, 30, 5)));
 			data.Dispose();
@@ -94,15 +95,21 @@ namespace Rennodex.Tests
 			App.Field<MenuItem>(view, "m_MenuCampaignPrintPreview").PerformClick();
 			Assert.True(previewed);
 
-			// Print: the selection, then the printer's dialog (answered Cancel), nothing left hooked
+			// Print: the selection, then the printer's dialog: the pages go to the (PDF) printer
+			object plugin = ((ApplicationFramework.IPlugInService)ApplicationFramework.ServiceProvider.GetService("PlugInService")).PlugIns.Cast<object>().Single(p => p is HMGoldPlugIn);
+			PrintDocument document = App.Field<PrintDocument>(plugin, "m_PrintDocument");
+			int printed = 0;
+			PrintPageEventHandler count = delegate { printed++; };
+			document.PrintPage += count;
 			App.When(f => f.Text == "Print Character", d =>
 			{
-				App.When(f => f.GetType().Name.Contains("PrintDialog") || f.Text == "Print", f => App.Click(f, "Cancel"));
+				App.When(f => f.GetType().Name.Contains("PrintDialog") || f.Text == "Print", f => App.Click(f, "OK"));
 				App.Click(d, "OK");
 			});
 			App.Field<MenuItem>(view, "m_MenuCampaignPrint").PerformClick();
-			object plugin = ((ApplicationFramework.IPlugInService)ApplicationFramework.ServiceProvider.GetService("PlugInService")).PlugIns.Cast<object>().Single(p => p is HMGoldPlugIn);
-			PrintDocument document = App.Field<PrintDocument>(plugin, "m_PrintDocument");
+			document.PrintPage -= count;
+			Assert.Equal(3, printed);
+			// the print data unhooked itself from the shared document
 			Assert.Null(App.Field<PrintPageEventHandler>(document, "PrintPage"));
 			CharacterTests.Close(view);
 		}

@@ -18,6 +18,8 @@ namespace Rennodex.HMGold
 	{
 		private const int RowsPerPage = 36;
 		private const float RowHeight = 6.4f;
+		/// <summary>Dots per inch of the picture of a page.</summary>
+		private const float Resolution = 200f;
 
 		private bool m_PrintCharacterSheet = true;
 		private bool m_PrintCombatSheet = true;
@@ -118,12 +120,16 @@ namespace Rennodex.HMGold
 
 		private void PrintPage(object sender, PrintPageEventArgs e)
 		{
-			m_Graphics = e.Graphics;
 			m_PageSettings = e.PageSettings;
-			// One world unit is a millimetre of the page.
-			m_Graphics.PageUnit = GraphicsUnit.Pixel;
-			m_Graphics.ScaleTransform(m_Graphics.DpiX / 25.4f, m_Graphics.DpiY / 25.4f);
 			m_PageRect = new RectangleF(0, 0, e.PageBounds.Width * 0.254f, e.PageBounds.Height * 0.254f);
+			// The page is drawn on a picture of it, one world unit a millimetre, and the picture on
+			// the page: text drawn straight on a printer's page lands elsewhere on some systems.
+			Bitmap picture = new Bitmap((int)(m_PageRect.Width * Resolution / 25.4f), (int)(m_PageRect.Height * Resolution / 25.4f));
+			picture.SetResolution(Resolution, Resolution);
+			m_Graphics = Graphics.FromImage(picture);
+			m_Graphics.Clear(Color.White);
+			m_Graphics.PageUnit = GraphicsUnit.Pixel;
+			m_Graphics.ScaleTransform(Resolution / 25.4f, Resolution / 25.4f);
 
 			if (m_PageIndex < m_Pages.Count)
 			{
@@ -145,6 +151,9 @@ namespace Rennodex.HMGold
 						break;
 				}
 			}
+			m_Graphics.Dispose();
+			e.Graphics.DrawImage(picture, e.PageBounds);
+			picture.Dispose();
 			m_PageIndex++;
 			e.HasMorePages = m_PageIndex < m_Pages.Count;
 		}
