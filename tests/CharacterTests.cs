@@ -136,6 +136,44 @@ namespace Rennodex.Tests
 		}
 
 		[Fact]
+		public void PlayersPaneNewEditCopyPasteDeleteAndViews()
+		{
+			m_App.NewCampaign("Pane", new RennodexTime(721, 1, 1));
+			((IWindowManager)ServiceProvider.GetService("WindowManager")).OpenTouchPane("Players");
+			Control pane = m_App.Pane("Players");
+			ListView list = App.Field<ListView>(pane, "m_ListView");
+
+			Form[] before = m_App.Frame.MdiChildren;
+			App.Field<MenuItem>(pane, "m_MenuNew").PerformClick();
+			CharacterView view = (CharacterView)m_App.Frame.MdiChildren.Except(before).Single();
+			BaseCharacter c = view.m_Character;
+			c.Name = "Archer";
+			((IAttributes)c).Eyesight.Value = 16;
+			Close(view);
+			Assert.Equal(c, Players.CharacterList.Characters.Cast<BaseCharacter>().Single());
+
+			list.Items[0].Selected = true;
+			App.Field<MenuItem>(pane, "m_MenuCopy").PerformClick();
+			App.Field<MenuItem>(pane, "m_MenuPaste").PerformClick();
+			BaseCharacter copy = Players.CharacterList.Characters.Cast<BaseCharacter>().Last();
+			Assert.NotSame(c, copy);
+			Assert.Equal("Archer", copy.Name);
+			Assert.Equal(16, ((IAttributes)copy).Eyesight.Value);
+
+			before = m_App.Frame.MdiChildren;
+			foreach (ListViewItem item in list.Items) item.Selected = item.Index == 1;
+			App.Field<MenuItem>(pane, "m_MenuEdit").PerformClick();
+			Close((CharacterView)m_App.Frame.MdiChildren.Except(before).Single());
+			App.Field<MenuItem>(pane, "m_MenuDelete").PerformClick();
+			Assert.Equal(c, Players.CharacterList.Characters.Cast<BaseCharacter>().Single());
+
+			App.Field<MenuItem>(pane, "m_MenuViewDetails").PerformClick();
+			Assert.Equal(View.Details, list.View);
+			App.Field<MenuItem>(pane, "m_MenuViewLargeIcons").PerformClick();
+			Assert.Equal(View.LargeIcon, list.View);
+		}
+
+		[Fact]
 		public void NpcsAreMadeRenamedCopiedAndOpenedInTheirFolders()
 		{
 			Control npcs = m_App.Pane("NPCs");
