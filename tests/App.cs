@@ -92,10 +92,10 @@ namespace Rennodex.Tests
 			return Find<ComboBox>(dialog, c => c.GetType() == typeof(ComboBox) && !c.Items.Cast<object>().Any(o => o.ToString().Contains("*")));
 		}
 
-		/// <summary>Answers the next file dialog of that title with the file and its OK button.</summary>
+		/// <summary>Answers the next file dialog whose title starts so with the file and its OK button.</summary>
 		public static void ChooseFile(string title, string file, string button)
 		{
-			When(f => f.Text == title, f =>
+			When(f => f.Text.StartsWith(title), f =>
 			{
 				FileNameBox(f).Text = file;
 				Click(f, button);

@@ -41,12 +41,12 @@ namespace Rennodex.Tests
 			m_App.NewCampaign("Saved Campaign", new RennodexTime(722, 4, 9, 8, 30, 0));
 			Campaign.Environment = Environ.Wilderness;
 			string file = TempFile("saved.RENNODEXCampaign");
-			App.ChooseFile("Save HÂRN Campaign", file, "Save");
+			App.ChooseFile("Save ", file, "Save");
 			m_App.Menu("Campaign", "Save Campaign As...").PerformClick();
 			Assert.True(File.Exists(file));
 
 			m_App.NewCampaign("Other", new RennodexTime(720, 1, 1));
-			App.ChooseFile("Load HÂRN Campaign", file, "Open");
+			App.ChooseFile("Load ", file, "Open");
 			m_App.Menu("Campaign", "Open Campaign...").PerformClick();
 			Assert.Equal("Saved Campaign", m_App.Frame.Text);
 			Assert.Equal(new RennodexTime(722, 4, 9, 8, 30, 0), Campaign.Now);

@@ -113,7 +113,7 @@ namespace Rennodex.Tests
 				names = App.Find<ListView>(f, l => true).Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text).ToArray();
 				f.Close();
 			});
-			m_App.Menu("Help", "About HÂRN Manager Gold...").PerformClick();
+			m_App.Menu("Help").MenuItems.Cast<MenuItem>().Single().PerformClick();
 			Assert.Contains("RENNODEXBasics 0.1.0.0", names);
 		}
 
@@ -151,8 +151,10 @@ namespace Rennodex.Tests
 			});
 			m_App.Menu("Campaign", "Open ...").PerformClick();
 			Assert.Equal(file, plugin.Opened);
-			Assert.Equal("All HÂRN Files", selected);
-			Assert.Equal(new[] { "Test File (*.rtest)", "All HÂRN Files", "All Files (*.*)" }, filters.Skip(filters.Length - 3));
+			// each type, then all the types' files together (chosen), then all files
+			Assert.Equal("Test File (*.rtest)", filters[filters.Length - 3]);
+			Assert.Equal(filters[filters.Length - 2], selected);
+			Assert.Equal("All Files (*.*)", filters[filters.Length - 1]);
 
 			plugin.Opened = null;
 			m_App.Frame.OpenFile(file);

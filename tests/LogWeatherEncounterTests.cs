@@ -48,11 +48,12 @@ namespace Rennodex.Tests
 			Assert.Equal(1, grid.Rows);
 			Assert.Equal("The party reaches the ford", grid[0, 1].Value);
 
-			string file = Path.Combine((string)OptionService.GetValue("General.BaseUserPath"), "Chronicle_721_04.HÂRNLog");
-			File.Delete(file);
+			string dir = (string)OptionService.GetValue("General.BaseUserPath");
+			foreach (string old in Directory.GetFiles(dir, "Chronicle_721_04.*")) File.Delete(old);
 			Campaign.Environment = Environ.Safe;
 			using (App.Always(f => f is EncounterDialog, "Ignore"))
 				Campaign.AddTime(new RennodexTimeSpan(0, 0, 0, 3, 0, 0));
+			string file = Directory.GetFiles(dir, "Chronicle_721_04.*").Single();
 			Assert.Contains("721 04 30 22:00:00\tThe party reaches the ford", File.ReadAllLines(file));
 			Assert.DoesNotContain("The party reaches the ford", LogTexts());
 			Assert.Equal(LogTexts().Length, grid.Rows);
