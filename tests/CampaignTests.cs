@@ -85,6 +85,8 @@ namespace Rennodex.Tests
 			});
 			m_App.Menu("Campaign", "Campaign Properties...").PerformClick();
 			Assert.Equal("After", m_App.Frame.Text);
+			GameTimeToolbar toolbar = App.Find<GameTimeToolbar>(m_App.Frame, t => true);
+			Assert.Equal(58, App.Field<NumericUpDown>(toolbar, "m_NumericMinute").Value);
 
 			int days = 0;
 			EventHandler counter = delegate { days++; };
@@ -131,8 +133,10 @@ namespace Rennodex.Tests
 		{
 			m_App.NewCampaign("Calendar", new RennodexTime(721, 6, 10, 22, 0, 0));
 			Campaign.Environment = Environ.Safe;
+			AppointmentsDialog shown = null;
 			App.When<AppointmentsDialog>(d =>
 			{
+				shown = d;
 				App.When<AppointmentDialog>(a =>
 				{
 					App.Field<TextBox>(a, "m_TextName").Text = "Meet the baron";
@@ -145,6 +149,7 @@ namespace Rennodex.Tests
 				App.Click(d, "Close");
 			});
 			m_App.Menu("Environment", "Show Calender ...").PerformClick();
+			Assert.True(shown.IsDisposed);
 
 			IAppointment meeting = Campaign.Appointments.Cast<IAppointment>().Single(a => a.IsEditable);
 			Assert.Equal("Meet the baron", meeting.Name);

@@ -95,6 +95,8 @@ namespace Rennodex.Tests
 			App.Field<MenuItem>(listView, "MenuNewItem").PerformClick();
 			App.When<ContainerItemDialog>(d => { d.TextName.Text = "Pack"; d.NumWeight.Value = 2; App.Click(d, "OK"); });
 			App.Field<MenuItem>(listView, "MenuNewContainer").PerformClick();
+			App.When<ArmorDialog>(d => App.Click(d, "Cancel"));
+			App.Field<MenuItem>(listView, "MenuNewArmor").PerformClick();
 			Assert.Equal(new[] { "Dagger", "Rope", "Pack" }, items.ItemList.Cast<Item>().Select(i => i.Name));
 			Assert.Equal(8f, items.Load);
 
@@ -130,13 +132,16 @@ namespace Rennodex.Tests
 			DataObject data = new DataObject(BaseSkill.ClipboardFormat, new ArrayList { condition });
 			App.Call(skills, "m_ListView_DragDrop", skills, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
 			Assert.Equal(12 * 5, ((ISkills)c).GetML("Condition"));
+			ListView list = App.Field<ListView>(skills, "m_ListView");
+			((IAttributes)c).Strength.Value = 15;
+			Assert.Equal("13", list.Items[0].SubItems[2].Text);
+			((IAttributes)c).Strength.Value = 12;
 
 			App.When<SkillEMLDialog>(d => { d.TextName.Text = "Fencing"; d.NumericEML.Value = 44; App.Click(d, "OK"); });
 			App.Field<MenuItem>(skills, "MenuNew").PerformClick();
 			BaseSkill unarmed = ((ISkills)c).SkillList.Cast<BaseSkill>().Last();
 			Assert.Equal(44, unarmed.ML);
 
-			ListView list = App.Field<ListView>(skills, "m_ListView");
 			foreach (ListViewItem item in list.Items) item.Selected = App.Prop(item, "Skill") == unarmed;
 			App.When<SkillEMLDialog>(d => { d.NumericEML.Value = 51; App.Click(d, "OK"); });
 			App.Field<MenuItem>(skills, "MenuEdit").PerformClick();
@@ -149,6 +154,45 @@ namespace Rennodex.Tests
 			App.Field<MenuItem>(skills, "MenuDelete").PerformClick();
 			Assert.Equal(1, ((ISkills)c).SkillList.Count);
 			CharacterTests.Close(view);
+		}
+
+		[Fact]
+		public void WithNothingCopiedTheMenusOpenAndPasteDoesNothing()
+		{
+			Clipboard.Clear();
+			CharacterView view = CharacterTests.NewCharacter(m_App);
+			BaseCharacter c = view.m_Character;
+			ItemListView items = App.Field<ItemListView>(App.Field<ItemContainerControl>(CharacterTests.Page<Control>(view, "Items"), "m_ItemContainer"), "m_ListView");
+			SkillListView skills = ((CharacterSkillPageCtrl)CharacterTests.Page<Control>(view, "Skills")).m_SkillListView;
+			long skillCount = ((ISkills)c).SkillList.Count;
+			App.Call(App.Field<ContextMenu>(skills, "m_ContextMenu"), "OnPopup", EventArgs.Empty);
+			Assert.False(App.Field<MenuItem>(skills, "MenuPaste").Enabled);
+			App.Call(skills, "MenuPaste_Click", null, EventArgs.Empty);
+			App.Call(items, "MenuPaste_Click", null, EventArgs.Empty);
+			Assert.Equal(skillCount, ((ISkills)c).SkillList.Count);
+			Assert.Equal(0, ((IItems)c).ItemList.Count);
+			CharacterTests.Close(view);
+
+			IWindowManager wm = (IWindowManager)ServiceProvider.GetService("WindowManager");
+			wm.OpenTouchPane("Items");
+			Control pane = m_App.Pane("Items");
+			long itemCount = ItemDatabase.ItemList.Count;
+			App.Call(App.Field<ContextMenu>(pane, "DatabaseMenu"), "OnPopup", EventArgs.Empty);
+			Assert.False(App.Field<MenuItem>(pane, "MenuPaste").Enabled);
+			App.Call(pane, "MenuPaste_Click", null, EventArgs.Empty);
+			Assert.Equal(itemCount, ItemDatabase.ItemList.Count);
+			pane = m_App.Pane("Skills");
+			skillCount = SkillDatabase.SkillList.Count;
+			App.Call(pane, "MenuPaste_Click", null, EventArgs.Empty);
+			Assert.Equal(skillCount, SkillDatabase.SkillList.Count);
+			pane = m_App.Pane("Players");
+			int players = Players.CharacterList.Characters.Count;
+			App.Call(pane, "MenuPaste_Click", null, EventArgs.Empty);
+			Assert.Equal(players, Players.CharacterList.Characters.Count);
+			pane = m_App.Pane("NPCs");
+			App.Field<TreeView>(pane, "m_TreeView").SelectedNode = App.Field<TreeView>(pane, "m_TreeView").Nodes[0];
+			App.Call(App.Field<ContextMenu>(pane, "m_ContextMenu"), "OnPopup", EventArgs.Empty);
+			Assert.False(App.Field<MenuItem>(pane, "m_MenuPaste").Enabled);
 		}
 
 		[Fact]

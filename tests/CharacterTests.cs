@@ -74,7 +74,10 @@ namespace Rennodex.Tests
 				weights[h] = ((IAppearance)c).Weight;
 			}
 			Assert.True(weights[0] < weights[1] && weights[1] < weights[2]);
-			Close(view);
+			c.IsModified = false;
+			view.Activate();
+			m_App.Menu("Campaign", "Close").PerformClick();
+			Assert.True(view.IsDisposed);
 		}
 
 		[Fact]
@@ -167,6 +170,13 @@ namespace Rennodex.Tests
 			App.Field<MenuItem>(pane, "m_MenuDelete").PerformClick();
 			Assert.Equal(c, Players.CharacterList.Characters.Cast<BaseCharacter>().Single());
 
+			// Load... of a file that holds no character adds nothing
+			string other = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".RENNODEXCharacter");
+			File.WriteAllText(other, "<Campaign/>");
+			App.ChooseFile("Open File", other, "Open");
+			App.Field<MenuItem>(pane, "m_MenuLoad").PerformClick();
+			Assert.Equal(c, Players.CharacterList.Characters.Cast<BaseCharacter>().Single());
+
 			App.Field<MenuItem>(pane, "m_MenuViewDetails").PerformClick();
 			Assert.Equal(View.Details, list.View);
 			App.Field<MenuItem>(pane, "m_MenuViewLargeIcons").PerformClick();
@@ -207,6 +217,7 @@ namespace Rennodex.Tests
 			App.Field<MenuItem>(npcs, "m_MenuProperties").PerformClick();
 			CharacterView view = (CharacterView)m_App.Frame.MdiChildren.Except(before).Single();
 			Assert.Equal(((string)npc.Tag).Replace('\\', '/'), view.m_Character.FilePath.Replace('\\', '/'));
+			Assert.False(view.m_Character.IsModified);
 			Close(view);
 
 			tree.SelectedNode = folder;

@@ -21,16 +21,40 @@ namespace Rennodex.Tests
 		public void OptionsDialogEditsAnOptionAndOkWritesItBack()
 		{
 			string old = (string)OptionService.GetValue("General.BaseUserPath");
+			bool browseOnPage = false;
 			App.When(f => f.GetType().Name == "OptionsDialog", f =>
 			{
 				TreeView tree = App.Find<TreeView>(f, t => true);
 				tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "General");
 				App.Find<TextBox>(f, t => t.Text == old).Text = "/tmp/elsewhere";
+				browseOnPage = App.Find<Button>(f, b => b.Text == "Browse ..." && b.Right > b.Parent.ClientSize.Width) == null;
 				App.Click(f, "OK");
 			});
 			m_App.Menu("Extras", "Options...").PerformClick();
 			Assert.Equal("/tmp/elsewhere", OptionService.GetValue("General.BaseUserPath"));
+			Assert.True(browseOnPage);
 			OptionService.SetValue("General.BaseUserPath", old);
+		}
+
+		[Fact]
+		public void HealthOptionsAreChosenEachInItsOwnGroup()
+		{
+			bool fatigueKept = false;
+			App.When(f => f.GetType().Name == "OptionsDialog", f =>
+			{
+				TreeView tree = App.Find<TreeView>(f, t => true);
+				tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Character").Nodes[0];
+				App.Find<RadioButton>(f, r => r.Text == "All rolled by hand").Checked = true;
+				App.Find<RadioButton>(f, r => r.Text == "Condition skill").Checked = true;
+				fatigueKept = App.Find<RadioButton>(f, r => r.Text == "Load only").Checked;
+				App.Click(f, "OK");
+			});
+			m_App.Menu("Extras", "Options...").PerformClick();
+			Assert.True(fatigueKept);
+			Assert.Equal(Rennodex.HMGold.HRAutomatic.NonAutomatic, OptionService.GetValue("Character.Health.AutomaticHealing"));
+			Assert.Equal(Rennodex.HMGold.HRTargetType.Condition, OptionService.GetValue("Character.Health.HealingRoll"));
+			OptionService.SetValue("Character.Health.AutomaticHealing", Rennodex.HMGold.HRAutomatic.FullAutomatic);
+			OptionService.SetValue("Character.Health.HealingRoll", Rennodex.HMGold.HRTargetType.Endurance);
 		}
 
 		[Fact]
@@ -100,7 +124,10 @@ namespace Rennodex.Tests
 			skills.Size = new Size(300, 100);
 			IWindowManager wm = (IWindowManager)ServiceProvider.GetService("WindowManager");
 			wm.OpenTouchPane("Skills");
-			Assert.Equal(new Size(306, 104), skills.Parent.Parent.Size);
+			Assert.Equal(new Size(308, 108), skills.Parent.Parent.Size);
+			wm.CloseTouchPane(DockSide.left, skills);
+			wm.OpenTouchPane("Skills");
+			Assert.Equal(new Size(300, 100), skills.Size);
 			wm.CloseTouchPane(DockSide.left, skills);
 		}
 
@@ -121,11 +148,17 @@ namespace Rennodex.Tests
 		public void WorkbenchLayoutIsSavedAndRestored()
 		{
 			Size size = m_App.Frame.Size;
+			MenuItem time = m_App.Menu("Window", "Toolbars", "Time");
 			m_App.Frame.Size = new Size(900, 640);
+			time.PerformClick();
 			App.Call(m_App.Frame, "SaveState");
 			m_App.Frame.Size = new Size(1000, 700);
+			time.PerformClick();
 			App.Call(m_App.Frame, "LoadState");
 			Assert.Equal(new Size(900, 640), m_App.Frame.Size);
+			Assert.False(((RebarDotNet.BandWrapper)App.Field<Hashtable>(m_App.Frame, "m_MenuToToolbar")[time]).Visible);
+			Assert.False(time.Checked);
+			time.PerformClick();
 			m_App.Frame.Size = size;
 		}
 

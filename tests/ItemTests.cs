@@ -114,7 +114,7 @@ namespace Rennodex.Tests
 		[Fact]
 		public void CopyPasteAndDeleteOfAContainerWithContents()
 		{
-			Item chest = New<ContainerItemDialog>("Container", d => { d.TextName.Text = "Chest"; d.m_ItemSetCtrl.ItemSet = ItemSet.Home; });
+			Item chest = New<ContainerItemDialog>("Container", d => { d.TextName.Text = "Chest"; d.m_ItemSetCtrl.ItemSet = ItemSet.Home; d.NumMaxWeight.Value = 30; });
 			Thing coin = new Thing();
 			coin.Name = "Coin";
 			ItemDatabase.ItemList.IsModified = false;
@@ -125,6 +125,7 @@ namespace Rennodex.Tests
 			Assert.NotSame(chest, copy);
 			Assert.Equal("Chest", copy.Name);
 			Assert.Equal(ItemSet.Home, copy.ItemSet);
+			Assert.Equal(30f, copy.ItemList.MaxContents);
 			Item copiedCoin = copy.ItemList.Cast<Item>().Single();
 			Assert.Equal("Coin", copiedCoin.Name);
 			Assert.Same(copy.ItemList, copiedCoin.Parent);

@@ -96,10 +96,11 @@ namespace Rennodex.Tests
 			Assert.True(previewed);
 
 			// Print: the selection, then the printer's dialog: the pages go to the (PDF) printer
+			// and a preview again: each sends its pages where they belong
 			object plugin = ((ApplicationFramework.IPlugInService)ApplicationFramework.ServiceProvider.GetService("PlugInService")).PlugIns.Cast<object>().Single(p => p is HMGoldPlugIn);
 			PrintDocument document = App.Field<PrintDocument>(plugin, "m_PrintDocument");
-			int printed = 0;
-			PrintPageEventHandler count = delegate { printed++; };
+			System.Collections.Generic.List<bool> pages = new System.Collections.Generic.List<bool>();
+			PrintPageEventHandler count = delegate { pages.Add(document.PrintController.IsPreview); };
 			document.PrintPage += count;
 			App.When(f => f.Text == "Print Character", d =>
 			{
@@ -107,8 +108,16 @@ namespace Rennodex.Tests
 				App.Click(d, "OK");
 			});
 			App.Field<MenuItem>(view, "m_MenuCampaignPrint").PerformClick();
+			Assert.Equal(new[] { false, false, false }, pages);
+			pages.Clear();
+			App.When(f => f.Text == "Print Character", d =>
+			{
+				App.When<PrintPreviewDialog>(p => { p.Refresh(); p.Close(); });
+				App.Click(d, "OK");
+			});
+			App.Field<MenuItem>(view, "m_MenuCampaignPrintPreview").PerformClick();
 			document.PrintPage -= count;
-			Assert.Equal(3, printed);
+			Assert.Equal(new[] { true, true, true }, pages);
 			// the print data unhooked itself from the shared document
 			Assert.Null(App.Field<PrintPageEventHandler>(document, "PrintPage"));
 			CharacterTests.Close(view);

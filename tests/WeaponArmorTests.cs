@@ -54,14 +54,17 @@ namespace Rennodex.Tests
 		public void NewAndEditAnArmour()
 		{
 			string name = "Leather cap " + Guid.NewGuid();
+			bool shownLocations = false;
 			Armor cap = (Armor)New<ArmorDialog>("Armor", d =>
 			{
 				d.m_TextName.Text = name;
 				d.m_ComboMaterial.SelectedIndex = (int)ArmorMaterial.Leather;
 				d.m_NumLayer.Value = 3;
+				shownLocations = d.m_ListViewLocations.Items[0].Bounds.Width > 0;
 				foreach (ListViewItem location in d.m_ListViewLocations.Items)
 					location.Checked = location.Text == "skull";
 			});
+			Assert.True(shownLocations);
 			Assert.Equal(name, cap.Name);
 			Assert.Equal(ArmorMaterial.Leather, cap.Material);
 			BodyTypeTable humanoid = BodyTypeTable.FindTable("Humanoid");

@@ -190,6 +190,13 @@ namespace Rennodex.Application
 
           System.Diagnostics.Trace.Listeners.Add(TraceListener);
 
+          // As on .NET Framework, an exception that leaves an event handler is shown and the user may go on or quit.
+          System.Windows.Forms.Application.ThreadException += delegate(object sender, System.Threading.ThreadExceptionEventArgs e)
+          {
+              if (new ThreadExceptionDialog(e.Exception).ShowDialog() == DialogResult.Abort)
+                  System.Windows.Forms.Application.Exit();
+          };
+
           // Only exceptions leaving the message loop are written to the trace; the file is flushed
           // and closed on both paths.
           try
@@ -434,6 +441,8 @@ namespace Rennodex.Application
 
         private void m_MenuCampaignClose_Click(object sender, EventArgs e)
         {
+            if (ActiveMdiChild != null)
+                ActiveMdiChild.Close();
         }
 
         private void m_MenuHelpAbout_Click(object sender, EventArgs e)

@@ -620,6 +620,11 @@ namespace ApplicationFramework
 								{
 									int id					= int.Parse(tr.GetAttribute("ID"));
 									Point p					= new Point(int.Parse(tr.GetAttribute("X")), int.Parse(tr.GetAttribute("Y")));
+									foreach(MenuItem tbmi in m_MenuToToolbar.Keys)
+									{
+										BandWrapper bw		= (BandWrapper) m_MenuToToolbar[tbmi];
+										if((int)bw.Tag == id)	tbmi.Checked = bw.Visible = bool.Parse(tr.GetAttribute("Visible"));
+									}
 								}
 								tr.Read();
 							}

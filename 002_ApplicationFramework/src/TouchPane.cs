@@ -76,7 +76,7 @@ namespace ApplicationFramework
 		/// <summary>
 		/// Size of the pop-out pane. For Full it spans the main work area less one pixel along the
 		/// bar; e.g. a 600-wide area and a 120-high control give 599x128 on a horizontal bar. The
-		/// extra 8 or 6/4 pixels leave room for the pane form's padding.
+		/// extra 8 pixels are the pane form's padding of 4 on each side.
 		/// </summary>
 		internal Size WantedControlSize {
 			get {
@@ -90,7 +90,7 @@ namespace ApplicationFramework
 							return new Size(this.WantedWidth+8, mfwa.Height-1);
 						}
 					case TouchControlWidth.Fixed:
-						return new Size(this.WantedWidth+6, this.WantedHeight+4);
+						return new Size(this.WantedWidth+8, this.WantedHeight+8);
 					default:
 						throw new Exception("unknown ControlWidthStrategy");
 				}

@@ -21,6 +21,8 @@ namespace ApplicationFramework
 		public TouchPaneForm() {
 			base.TopLevel = false;
 			InitializeComponent();
+			// Sized by its TouchBar to the pane's control, so the font must not scale it on showing.
+			AutoScale = false;
 		}
 
 		internal TouchBar TouchBar {

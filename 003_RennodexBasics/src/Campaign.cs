@@ -90,9 +90,6 @@ namespace Rennodex.Basics
         }
 
 
-        /// <summary>
-        /// The name change is announced but the new time is assigned without raising TimeChanged.
-        /// </summary>
         public static bool Edit(IWin32Window parent)
         {
             CampaignDialog cd = new CampaignDialog();
@@ -107,6 +104,7 @@ namespace Rennodex.Basics
 
                 m_GameTime = cd.DateTime;
                 ScheduleNextDay();
+                OnTimeChanged();
                 InitProtocol(false);
 
                 return true;

@@ -247,6 +247,7 @@ namespace Rennodex.Basics
     {
       Rennodex.Basics.Appointments.AppointmentsDialog ad = new Rennodex.Basics.Appointments.AppointmentsDialog();
       ad.ShowDialog();
+      ad.Dispose();
     }
 
     #endregion Eventhandler

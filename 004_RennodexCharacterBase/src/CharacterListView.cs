@@ -696,7 +696,8 @@ namespace Rennodex.CharacterBase
                 if (fileDialog.ShowDialog() == DialogResult.OK)
                 {
                     BaseCharacter c = RennodexCharacterBasePlugIn.LoadCharacterFromFile(fileDialog.FileName);
-                    m_CharacterList.Add(c);
+                    if (c != null)
+                        m_CharacterList.Add(c);
                 }
                 fileDialog.Dispose();
             }
@@ -742,7 +743,7 @@ namespace Rennodex.CharacterBase
             {
                 IDataObject data = Clipboard.GetDataObject();
                 // Paste does nothing unless the clipboard holds the character format.
-                if (data.GetDataPresent(BaseCharacter.ClipboardFormat))
+                if (data != null && data.GetDataPresent(BaseCharacter.ClipboardFormat))
                 {
                     // The previous cursor is restored after all characters have been added.
                     Cursor OldCursor = System.Windows.Forms.Cursor.Current;

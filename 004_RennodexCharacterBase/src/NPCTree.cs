@@ -442,7 +442,7 @@ namespace Rennodex.CharacterBase
 
 			System.Windows.Forms.IDataObject data = System.Windows.Forms.Clipboard.GetDataObject();
 
-			if ( data.GetDataPresent( BaseCharacter.ClipboardFormat ) )
+			if ( data != null && data.GetDataPresent( BaseCharacter.ClipboardFormat ) )
 			{
 				object item = data.GetData( BaseCharacter.ClipboardFormat );
 				ArrayList chars = (System.Collections.ArrayList)item;
@@ -543,7 +543,7 @@ namespace Rennodex.CharacterBase
 			IDataObject data = System.Windows.Forms.Clipboard.GetDataObject();
 			// Paste is enabled only when the clipboard holds the character format, whatever the
 			// selected node is.
-			m_MenuPaste.Enabled = data.GetDataPresent( BaseCharacter.ClipboardFormat );
+			m_MenuPaste.Enabled = data != null && data.GetDataPresent( BaseCharacter.ClipboardFormat );
 		}
 
 		/// <summary>

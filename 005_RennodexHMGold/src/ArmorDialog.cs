@@ -312,6 +312,7 @@ namespace Rennodex.HMGold {
 			// m_ListViewLocations
 			// 
 			this.m_ListViewLocations.CheckBoxes = true;
+			this.m_ListViewLocations.Columns.Add("Location", 290, System.Windows.Forms.HorizontalAlignment.Left);
 			this.m_ListViewLocations.Location = new System.Drawing.Point(240, 16);
 			this.m_ListViewLocations.Name = "m_ListViewLocations";
 			this.m_ListViewLocations.Size = new System.Drawing.Size(312, 124);

@@ -242,7 +242,7 @@ namespace Rennodex.HMGold
 
 			set
 			{
-				if (m_SpeciesName != value)
+				if (SpeciesName != value)
 				{
 					m_SpeciesName = value;
 					m_Character.OnChanged(SectionName);

@@ -158,10 +158,25 @@ namespace Rennodex.HMGold
 			get { return m_Character; }
 			set
 			{
+				if (m_Character != null)
+					m_Character.Changed -= new CharacterChangedEvent(CharacterChanged);
 				m_Character = value;
 				if (m_Character != null)
+				{
 					m_SkillListView.SkillList = ((ISkills)m_Character).SkillList;
+					m_Character.Changed += new CharacterChangedEvent(CharacterChanged);
+				}
 			}
+		}
+
+		/// <summary>
+		/// The skill bases and indexes come from the attributes, so the list is filled anew when
+		/// they change.
+		/// </summary>
+		private void CharacterChanged(object sender, CharacterChangedEventArgs e)
+		{
+			if (e.Section == CharacterSectionAttributes.SectionName)
+				m_SkillListView.SkillList = ((ISkills)m_Character).SkillList;
 		}
 	}
 }

@@ -108,7 +108,8 @@ namespace Rennodex.HMGold
 			IWindowManager wm = (IWindowManager)ServiceProvider.GetService("WindowManager");
 
 			// One PrintDocument is reused by print and preview alike, so page settings are copied
-			// onto it each time.
+			// onto it each time, and so is the standard print controller, as the print dialog and
+			// the preview leave their own on it.
 			if (m_PrintDocument == null)
 			{
 				m_PrintDocument = new PrintDocument();
@@ -122,6 +123,7 @@ namespace Rennodex.HMGold
 				if (dlg.ShowDialog() == DialogResult.OK)
 				{
 					m_PrintDocument.DefaultPageSettings = wm.ApplicationFrame.PageSettings;
+					m_PrintDocument.PrintController = new StandardPrintController();
 					printDialog.Document = m_PrintDocument;
 					DialogResult result = printDialog.ShowDialog();
 					if (result == DialogResult.OK)
@@ -163,6 +165,7 @@ namespace Rennodex.HMGold
 			if (dlg.ShowDialog() == DialogResult.OK)
 			{
 				m_PrintDocument.DefaultPageSettings = wm.ApplicationFrame.PageSettings;
+				m_PrintDocument.PrintController = new StandardPrintController();
 				printData.CalcPageNumbers();
 				printPreviewDialog.Document = m_PrintDocument;
 				printPreviewDialog.ShowDialog();

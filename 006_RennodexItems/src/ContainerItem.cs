@@ -218,6 +218,7 @@ namespace Rennodex.Items
 			base.CopyFrom(ci);
 			// Only the contents are cleared here; the deep copy then refills them.
 			m_ItemList.Clear();
+			m_ItemList.MaxContents=ci.m_ItemList.MaxContents;
 		}
 
 		protected void CopyDeepFrom(ContainerItem ci)

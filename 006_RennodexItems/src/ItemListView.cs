@@ -548,7 +548,7 @@ namespace Rennodex.Items
 				IDataObject data = Clipboard.GetDataObject();
 
 				// Do we have a valid format?
-				if(data.GetDataPresent(Item.ClipboardFormat))
+				if(data != null && data.GetDataPresent(Item.ClipboardFormat))
 					{
 					// Get the freeze drying pack
 					ArrayList list = ((ArrayList)data.GetData(Item.ClipboardFormat));
@@ -575,32 +575,27 @@ namespace Rennodex.Items
 
 		private void MenuNewItem_Click(object sender, System.EventArgs e)
 			{
-			// The item is added before Edit so the new row already shows and re-sorts as the edit
-			// changes it.
+			// The item is added only if the edit dialog reports acceptance.
 			Item item = new Thing();
-			m_ItemList.Add(item);
-			item.Edit(m_ListView);
+			if (item.Edit(m_ListView)) m_ItemList.Add(item);
 			}
 
 		private void MenuNewContainer_Click(object sender, System.EventArgs e)
 			{
 			Item item = new ContainerItem();
-			m_ItemList.Add(item);
-			item.Edit(m_ListView);
+			if (item.Edit(m_ListView)) m_ItemList.Add(item);
 			}
 
 		private void MenuNewWeapon_Click(object sender, System.EventArgs e)
 			{
 			Item item = ItemFactory.NewItem("Weapon");
-			m_ItemList.Add(item);
-			item.Edit(m_ListView);
+			if (item.Edit(m_ListView)) m_ItemList.Add(item);
 			}
 
 		private void MenuNewArmor_Click(object sender, System.EventArgs e)
 			{
 			Item item = ItemFactory.NewItem("Armor");
-			m_ItemList.Add(item);
-			item.Edit(m_ListView);
+			if (item.Edit(m_ListView)) m_ItemList.Add(item);
 			}
 		#endregion
 

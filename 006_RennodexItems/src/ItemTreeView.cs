@@ -677,7 +677,8 @@ namespace Rennodex.Items
 			MenuCopy.Enabled = tni;
 			MenuDelete.Enabled = tni;
 			
-			MenuPaste.Enabled = Clipboard.GetDataObject().GetDataPresent(Item.ClipboardFormat);
+			IDataObject dao = Clipboard.GetDataObject();
+			MenuPaste.Enabled = dao != null && dao.GetDataPresent(Item.ClipboardFormat);
 		}
 		
 		private void MenuEdit_Click(object sender, EventArgs e)
@@ -736,7 +737,7 @@ namespace Rennodex.Items
 
 			IDataObject dao = Clipboard.GetDataObject();
 			
-			if (dao.GetDataPresent(Item.ClipboardFormat))
+			if (dao != null && dao.GetDataPresent(Item.ClipboardFormat))
 			{
 				switch (m_Mode)
 				{

@@ -423,8 +423,9 @@ namespace Rennodex.Skills
 			MenuNew.Enabled=true;
 			MenuCut.Enabled=cnt>0;
 			MenuCopy.Enabled=cnt>0;
-			// Clipboard.GetDataObject can return null when the clipboard is unavailable.
-			MenuPaste.Enabled=Clipboard.GetDataObject().GetDataPresent(BaseSkill.ClipboardFormat);
+			// Clipboard.GetDataObject returns null when the clipboard is empty.
+			IDataObject d=Clipboard.GetDataObject();
+			MenuPaste.Enabled=d!=null && d.GetDataPresent(BaseSkill.ClipboardFormat);
 			MenuDelete.Enabled=cnt>0;
 		}
 
@@ -477,7 +478,7 @@ namespace Rennodex.Skills
 		private void MenuPaste_Click(object sender, System.EventArgs e)
 		{			
 			IDataObject d=Clipboard.GetDataObject();
-			if (d.GetDataPresent(BaseSkill.ClipboardFormat))
+			if (d!=null && d.GetDataPresent(BaseSkill.ClipboardFormat))
 			{
 				ArrayList skilldata=(ArrayList)d.GetData(BaseSkill.ClipboardFormat);
 

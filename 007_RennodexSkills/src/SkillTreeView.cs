@@ -417,7 +417,7 @@ namespace Rennodex.Skills
 		{
 			TreeNode tn = m_TreeView.SelectedNode;
 			IDataObject dto = Clipboard.GetDataObject();
-			if (dto.GetDataPresent(BaseSkill.ClipboardFormat))
+			if (dto != null && dto.GetDataPresent(BaseSkill.ClipboardFormat))
 			{
 				if (m_SkillList.SkillOwner == null)
 				{

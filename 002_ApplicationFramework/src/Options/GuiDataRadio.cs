@@ -94,7 +94,12 @@ internal class GuiDataRadio : GuiDataBase
 		// Next row...
 		y += s_LineHeight;
 
-		// Create radio buttons
+		// Create radio buttons, in a panel of their own so that each option's buttons form one group
+		Panel group = new Panel();
+		group.Location = new Point(0, y);
+		group.Size = new Size(parent.ClientRectangle.Width, s_LineHeight * m_Entries.Length);
+		group.TabIndex = tabindex++;
+		parent.Controls.Add(group);
 		for (int i=0; i<m_Entries.Length; ++i)
 		{
 			RadioButton rb = new RadioButton();
@@ -105,10 +110,10 @@ internal class GuiDataRadio : GuiDataBase
 			rb.Text = m_Entries[i].Name;
 			rb.Tag = m_Entries[i].Value;
 			rb.TabIndex = tabindex++;
-			rb.Location = new Point(column, y);
+			rb.Location = new Point(column, y - group.Top);
 			rb.Size = new Size(parent.ClientRectangle.Width - column - s_LineHeight, s_LineHeight);
 
-			parent.Controls.Add(rb);
+			group.Controls.Add(rb);
 
 			tooltip.SetToolTip(rb, m_Description);
 

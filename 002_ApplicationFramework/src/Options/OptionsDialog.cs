@@ -62,6 +62,8 @@ namespace ApplicationFramework.Options {
 				}
 			}
 			m_TreeView.ExpandAll();
+			// The dialog is scaled to its font before Load; the page is fitted into the scaled panel.
+			m_Panel_Resize(this, EventArgs.Empty);
 		}
 
 		void InsertOptionIntoTree(Option option) {

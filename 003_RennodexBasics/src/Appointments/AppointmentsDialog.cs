@@ -44,10 +44,10 @@ namespace Rennodex.Basics.Appointments
 				{
 					components.Dispose();
 				}
+				// Items hook each appointment's Changed event, so they must be unhooked here or the
+				// appointments keep this closed dialog alive and keep calling into it.
+				ClearList();
 			}
-            // Items hook each appointment's Changed event, so they must be unhooked here or the
-            // appointments keep this closed dialog alive and keep calling into it.
-            ClearList();
 			base.Dispose( disposing );
 		}
 
