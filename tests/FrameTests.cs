@@ -160,6 +160,7 @@ namespace Rennodex.Tests
 			Assert.False(time.Checked);
 			time.PerformClick();
 			m_App.Frame.Size = size;
+			App.Call(m_App.Frame, "SaveState");
 		}
 
 		[Fact]
