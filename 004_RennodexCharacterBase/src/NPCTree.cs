@@ -540,10 +540,9 @@ namespace Rennodex.CharacterBase
 			m_MenuDelete.Enabled = true;
 			m_MenuProperties.Enabled = !isdir;
 
-			IDataObject data = System.Windows.Forms.Clipboard.GetDataObject();
 			// Paste is enabled only when the clipboard holds the character format, whatever the
 			// selected node is.
-			m_MenuPaste.Enabled = data != null && data.GetDataPresent( BaseCharacter.ClipboardFormat );
+			m_MenuPaste.Enabled = System.Windows.Forms.Clipboard.ContainsData( BaseCharacter.ClipboardFormat );
 		}
 
 		/// <summary>

@@ -677,8 +677,7 @@ namespace Rennodex.Items
 			MenuCopy.Enabled = tni;
 			MenuDelete.Enabled = tni;
 			
-			IDataObject dao = Clipboard.GetDataObject();
-			MenuPaste.Enabled = dao != null && dao.GetDataPresent(Item.ClipboardFormat);
+			MenuPaste.Enabled = Clipboard.ContainsData(Item.ClipboardFormat);
 		}
 		
 		private void MenuEdit_Click(object sender, EventArgs e)

@@ -423,9 +423,7 @@ namespace Rennodex.Skills
 			MenuNew.Enabled=true;
 			MenuCut.Enabled=cnt>0;
 			MenuCopy.Enabled=cnt>0;
-			// Clipboard.GetDataObject returns null when the clipboard is empty.
-			IDataObject d=Clipboard.GetDataObject();
-			MenuPaste.Enabled=d!=null && d.GetDataPresent(BaseSkill.ClipboardFormat);
+			MenuPaste.Enabled=Clipboard.ContainsData(BaseSkill.ClipboardFormat);
 			MenuDelete.Enabled=cnt>0;
 		}
 
