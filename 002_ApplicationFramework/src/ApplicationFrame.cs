@@ -676,7 +676,7 @@ namespace ApplicationFramework
 											{
 												// Panes are matched by name, so a pane whose plug-in
 												// is no longer loaded is skipped without error.
-												TouchPane tp		= tb.FindPane(tr.GetAttribute("Name"));
+												TouchPane tp		= tb.FindPane(XmlConvert.DecodeName(tr.GetAttribute("Name")));
 
 												if(tp != null)
 												{
