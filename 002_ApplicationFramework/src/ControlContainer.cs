@@ -155,9 +155,11 @@ namespace ApplicationFramework
 						{
 							case ControlContainerType.outlook:
 							{
-								// This assumes the sidebar exists. It is built only when the type
-								// is outlook and a second child is added, which is the same
-								// condition that leads here.
+								// The sidebar may not exist yet. It is built only when the type
+								// is outlook and a second child is added, so the type may have
+								// been set after the children were added.
+								if( m_Outlookbar == null )
+									break;
 								m_Outlookbar.SetCurrentBand(m_SubControls.IndexOfValue(value));
 								break;
 							}
