@@ -30,11 +30,11 @@ namespace ApplicationFramework
 			else if ( obj is short )
 			{
 				// Lets a boxed short compare equal to an instance. Any other type, null included,
-				// throws InvalidCastException instead of returning false.
+				// is not equal.
 				return m_Value.Equals( (short)obj );
 			}
 			else
-				throw new InvalidCastException();
+				return false;
 		}
 
 		public override int GetHashCode()
@@ -59,7 +59,7 @@ namespace ApplicationFramework
 			}
 			// The target type must declare a (short) constructor; it is found by reflection and
 			// may be protected.
-			ConstructorInfo ci = type.GetConstructor( new Type[] { typeof( short ) } );
+			ConstructorInfo ci = type.GetConstructor( BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new Type[] { typeof( short ) }, null );
 			if ( ci == null )
 				throw new Exception( type.Name + " has no ( short ) constructor" );
 			return (EnumBase)ci.Invoke( new object[] { short.Parse( v ) } );
