@@ -10,7 +10,7 @@ namespace ApplicationFramework
 	/// Controls marked Hot stay hidden until the mouse enters the host control, and hide again once
 	/// it has left.
 	/// </summary>
-	[ProvideProperty("Hot", typeof(bool))]
+	[ProvideProperty("Hot", typeof(Control))]
 	public class HotExtenderProvider : System.ComponentModel.Component, IExtenderProvider
 	{
 		private ArrayList m_HotControls = new System.Collections.ArrayList(20);
