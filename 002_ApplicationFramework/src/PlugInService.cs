@@ -96,13 +96,13 @@ namespace ApplicationFramework{
 
 				PlugIn pg = null;
 
-				// Only ApplicationException is reported and skipped here; any other failure from
-				// LoadPlugIn ends the whole scan.
+				// Any failure from LoadPlugIn is reported and that file skipped; the scan goes on
+				// with the next file.
 				try
 				{
 					pg = LoadPlugIn(spath);
 				}
-				catch(ApplicationException e)
+				catch(Exception e)
 				{
 					MessageBox.Show(spath+":\n"+e.Message,"Error loding Plugin");
 				}
