@@ -123,7 +123,7 @@ namespace ApplicationFramework {
 					}			
 				}
 				if(index<0)                          
-					throw new Exception();
+					index=m_Index;
 				if(index!=m_Index){
 					m_Index=index;
 					OnChanged();
