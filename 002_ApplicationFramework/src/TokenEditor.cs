@@ -178,7 +178,7 @@ namespace ApplicationFramework {
 					Token sci = null;
 					// If the template has more placeholders than there are items, the extra
 					// placeholders produce no text.
-					if (i < m_Items.Length)
+					if (m_Items != null && i < m_Items.Length)
 						sci = m_Items[i];
 					if (sci != null) {
 						string itemText = sci.Text;
@@ -189,7 +189,8 @@ namespace ApplicationFramework {
 				}
 				// After the loop i equals the token count, which indexes the trailing literal
 				// part.
-				text.Append(m_TextParts[i]);
+				if (i < m_TextParts.Count)
+					text.Append(m_TextParts[i]);
 				m_RTFCtrl.Text = text.ToString();
 				// Colour and underline are only applied while enabled, so a disabled editor shows
 				// plain text.
@@ -197,7 +198,9 @@ namespace ApplicationFramework {
 					m_RTFCtrl.SelectionStart=0;
 					m_RTFCtrl.SelectionLength=text.Length;
 					m_RTFCtrl.SelectionProtected=false;
-					foreach (Token sci in m_Items) {
+					if (m_Items != null) foreach (Token sci in m_Items) {
+						if (sci == null)
+							continue;
 						m_RTFCtrl.SelectionStart = sci.m_TokenStart;
 						m_RTFCtrl.SelectionLength = sci.m_TokenLength;
 						if (sci.m_HasBeenSelected)
