@@ -41,9 +41,9 @@ namespace ApplicationFramework {
 			}
 			set {
 				for (short i=0; i<m_Values.Length;i++) {
-					// This compares by reference, so a boxed number equal to an entry does not
-					// match unless it is the same object. Otherwise the setter throws.
-					if (m_Values[i] == value) {
+					// This compares by value, so a boxed number equal to an entry matches
+					// even if it is not the same object. Otherwise the setter throws.
+					if (object.Equals(m_Values[i], value)) {
             m_Modified = false;
 						m_Index = i;
 						return;
