@@ -175,7 +175,11 @@ namespace ApplicationFramework.XMLSerializer
 				al.Capacity = Math.Max(20, Int32.Parse(s));  // 20 seems reasonable
 			}
 			string name = rdr.Name;
+			bool empty = rdr.IsEmptyElement;
 			rdr.Read();
+			if (empty) {
+				return;
+			}
 			// Reads up to the matching end element and steps past it. Unknown element names are
 			// skipped whole.
 			while (rdr.IsEndElement(name) == false) {
@@ -183,8 +187,11 @@ namespace ApplicationFramework.XMLSerializer
 					case XmlNodeType.Element:
 						XMLFieldType t = XMLFieldFromName(rdr.Name);
 						if (t != null) {
+							string itemName = rdr.Name;
 							al.Add(t.ReadSelf(rdr));
-							rdr.ReadEndElement();
+							if (rdr.IsEndElement(itemName)) {
+								rdr.Read();
+							}
 						}
 						else {	// unknown xml element - just skip it
 							rdr.Skip();
@@ -316,10 +323,14 @@ namespace ApplicationFramework.XMLSerializer
 				case Mode.XMLSerializable:
 					// The parameterless constructor is called first, then marked fields are set
 					// from child elements in any order. The reader stops on this type's end
-					// element without consuming it.
+					// element without consuming it; an empty element is consumed whole.
 					o = m_Type.GetConstructor(Type.EmptyTypes).Invoke(null);
 
+					bool emptyElement = rdr.IsEmptyElement;
 					rdr.Read();
+					if (emptyElement) {
+						break;
+					}
 					while (rdr.IsEndElement(m_Name) == false) {
 						switch (rdr.NodeType) {
 							case(XmlNodeType.Element):
