@@ -63,6 +63,8 @@ namespace Rennodex.Basics.Appointments
 		{
 			if( disposing )
 			{
+				Campaign.AppointmentListChanged -= new EventHandler(Campaign_AppointmentListChanged);
+				ClearList();
 				if(components != null)
 				{
 					components.Dispose();
