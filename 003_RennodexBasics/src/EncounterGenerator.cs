@@ -286,8 +286,12 @@ namespace Rennodex.Basics
 					// Set default chances, and read in element
 					Chances = new int[ 4 ];
 					// Weights the file does not set stay 0.
+					if ( rdr.IsEmptyElement )
+					{
+						return;
+					}
 					rdr.Read();
-					while ( rdr.NodeType != XmlNodeType.EndElement && rdr.Name != "Encounter" )
+					while ( !( rdr.NodeType == XmlNodeType.EndElement && rdr.Name == "Encounter" ) )
 					{
 						// Read in the chance for each element
 						if ( rdr.NodeType == XmlNodeType.Element && rdr.Name == "Chance" )
