@@ -595,7 +595,7 @@ namespace Rennodex.Basics
 				case(Sunsign.Lado):
 				{
 					if(m_Month==12) if(m_Day==2 || m_Day==3)	{s=Sunsign.Masara; return true;}
-					if(m_Month==1)	if(m_Day==3 || m_Day==4)	{s=Sunsign.Ulandus; return true;}
+					if(m_Month==1)	if(m_Day==2 || m_Day==3)	{s=Sunsign.Ulandus; return true;}
 					break;
 				}
 			}			
