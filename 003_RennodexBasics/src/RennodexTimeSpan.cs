@@ -131,12 +131,10 @@ namespace Rennodex.Basics
 		{
 			if(second<0 || second>59 || minute<0 || minute>59 || hour<0 || hour>23)
 				throw new Exception("Invalid time span");
-			// With no date part supplied, the date is set to a fixed year, month 1 and day 1
-			// instead of zeros. Such a span is therefore never IsNull, and that date counts in
-			// comparisons, sums and the hash.
-			m_Year = 0720;
-			m_Month = 1;
-			m_Day = 1;
+			// With no date part supplied, the year, month and day are set to zero.
+			m_Year = 0;
+			m_Month = 0;
+			m_Day = 0;
 			m_Hour = hour;
 			m_Min = minute;
 			m_Sec = second;
@@ -435,10 +433,14 @@ namespace Rennodex.Basics
 		/// <returns>A factor from 0 to 1 where 1 is the hole value.</returns>
 		public static float Factor(RennodexTimeSpan whole, RennodexTimeSpan part)
 		{
-			// Both spans are converted to seconds via GetHashCode, so 12 hours inside Day gives
+			// Both spans are converted to seconds via TotalSeconds, so 12 hours inside Day gives
 			// 0.5. When whole is IsNull, the float division does not throw; it yields infinity or
 			// NaN.
-			return (float)( (float)part.GetHashCode() / (float)whole.GetHashCode() );
+			return (float)( TotalSeconds(part) / TotalSeconds(whole) );
+		}
+		private static double TotalSeconds(RennodexTimeSpan s)
+		{
+			return s.m_Sec+(s.m_Min*60.0)+(s.m_Hour*3600.0)+(s.m_Day*24.0*3600)+(s.m_Month*30.0*24*3600)+(s.m_Year*12.0*30*24*3600);
 		}
 	}
 }
