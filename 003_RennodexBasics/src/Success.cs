@@ -174,8 +174,9 @@ namespace Rennodex.Basics
 		{
 			get
 			{
-				// With no item selected, SelectedIndex is -1, and the byte cast turns it into 255,
-				// which the Success constructor rejects.
+				// With no item selected, SelectedIndex is -1, and the default level is returned.
+				if (SelectedIndex < 0)
+					return new Success();
 				return (Success)(byte)SelectedIndex;
 			}
 			set
