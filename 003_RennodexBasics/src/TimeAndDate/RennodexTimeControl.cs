@@ -260,13 +260,13 @@ namespace Rennodex.Basics.TimeAndDate
 		private void m_NumericSecond_ValueChanged(object sender, System.EventArgs e)
 		{
 			short ns = (short)m_NumericSecond.Value;
-			// Seconds move in steps of ten, so the lower overflow value is -10 and it wraps to 50,
-			// not 59. A value such as 55 stepped up reaches 65, which the Maximum of 60 caps at
-			// 60.
-			if(ns == -10)
+			// Seconds move in steps of ten, so a step below zero lands between -10 and -1 and is
+			// wrapped by adding 60, giving 50 for -10, not 59. A value such as 55 stepped up
+			// reaches 65, which the Maximum of 60 caps at 60.
+			if(ns < 0)
 			{
 				m_Time.SubMinutes(1);
-				ns = 50;
+				ns = (short)(ns + 60);
 			}
 			else if(ns == 60)
 			{
