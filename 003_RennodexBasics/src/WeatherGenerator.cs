@@ -65,7 +65,7 @@ namespace Rennodex.Basics
     {
     System.Xml.XmlTextReader rdr = new XmlTextReader(filename);
     rdr.XmlResolver = null;
-    rdr.WhitespaceHandling = WhitespaceHandling.All;
+    rdr.WhitespaceHandling = WhitespaceHandling.None;
 
     while (rdr.Read())
      {
@@ -96,14 +96,15 @@ namespace Rennodex.Basics
    {
    short index = 0;
    rdr.Read();
-   // Reads at most 20 consecutive Weather elements. Any whitespace node ends the loop early,
-   // because whitespace is reported.
+   // Reads at most 20 consecutive Weather elements. Whitespace is not reported, so indentation
+   // does not end the loop.
    while (index < 20 && (rdr.NodeType == System.Xml.XmlNodeType.Element && rdr.Name == "Weather"))
     {
     aw[seasonindex, index] = BuildCacheWeather(index, rdr);
     ++index;
     rdr.Read();
     }
+   if (rdr.NodeType == System.Xml.XmlNodeType.EndElement && rdr.Name == "Season") rdr.Read();
    }
   protected
   Weather BuildCacheWeather(short index, XmlReader rdr)
