@@ -485,7 +485,9 @@ namespace Rennodex.CharacterBase
 				MemoryStream ms = new MemoryStream(data, 0, data.Length, false, false);
 				// This goes through the Image setter, so it fires Changed; IsModified is cleared
 				// at the end of Read anyway.
-				Image = Image.FromStream(ms);
+				Image img = Image.FromStream(ms);
+				Image = new Bitmap(img);
+				img.Dispose();
 				ms.Close();
 			}
 	
