@@ -156,7 +156,7 @@ namespace Rennodex.CharacterBase
 
 			System.CodeDom.Compiler.CompilerResults result = c.CompileAssemblyFromFile( options, g_BaseCodePath + "\\Rennodex.Character.cs" );
 			
-			if( result.Errors.Count == 0	)
+			if( !result.Errors.HasErrors	)
 			{
 				if( System.IO.File.Exists( g_BaseCodePath + "\\Rennodex.Character.Errors.txt" ) )
 					System.IO.File.Delete( g_BaseCodePath + "\\Rennodex.Character.Errors.txt" );
@@ -422,7 +422,7 @@ namespace Rennodex.CharacterBase
 			sb.Append( "\t\tinfo.AddValue( \"HMGoldCharacter\", doc.InnerXml );\n\t}\n" );
 			sb.Append( "\t#endregion\n\n" );
 			sb.Append( "\t\tpublic override object Clone()\n\t{\n" );
-			sb.Append( "\t\t\tHMGCharacter hmgc = (HMGCharacter)base.Clone();\n" );
+			sb.AppendFormat( "\t\t\t{0} hmgc = ({0})base.Clone();\n", classname );
 			sb.Append( "\t\t\tfor( int i=0; i<m_CS.Length; i++ )\n" );
 			sb.Append( "\t\t\t\thmgc.m_CS[i].CopyFrom( m_CS[i] );\n" );
 			sb.Append( "\t\t\treturn( hmgc );\n" );
