@@ -62,6 +62,10 @@ namespace Rennodex.CharacterBase
 			{
 				components.Dispose();
 			}
+			if (disposing && m_Character != null)
+			{
+				m_Character.Changed -= new CharacterChangedEvent(CharacterInfoChanged);
+			}
 			base.Dispose( disposing );
 		}
 
