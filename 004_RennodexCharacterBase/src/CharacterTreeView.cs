@@ -178,8 +178,14 @@ namespace Rennodex.CharacterBase {
           Text = m_CharacterList.Name;
         }
 
-        // Children are appended and existing ones are never cleared, so each call adds another
-        // full copy of sub-lists and characters. Sub-lists always come before characters.
+        // Existing children are disposed and cleared, so each call rebuilds the sub-lists and
+        // characters. Sub-lists always come before characters.
+        foreach (IDisposable o in Nodes) {
+          o.Dispose();
+        }
+
+        Nodes.Clear();
+
         foreach (CharacterList list in m_CharacterList.CharacterLists) {
           Nodes.Add(new CharacterListNode(list));
         }
@@ -198,8 +204,7 @@ namespace Rennodex.CharacterBase {
         object sender,
         CharacterListEventArgs e
         ) {
-        // DataChanged rebuilds through UpdateNode, which appends children again rather than
-        // replacing them.
+        // DataChanged rebuilds through UpdateNode, which replaces the children.
         switch (e.EventType) {
           case CharacterListEventType.DataChanged:
             this.UpdateNode();
@@ -310,8 +315,9 @@ namespace Rennodex.CharacterBase {
         }
 
         m_CharacterList = value;
-        // Filled before subscribing. The existing top-level nodes are not cleared first, so a
-        // reassignment appends to what is already shown.
+        // Filled before subscribing. The existing top-level nodes are cleared first, so a
+        // reassignment replaces what is already shown.
+        this.ClearTree();
         this.UpdateTree();
 
         if (m_CharacterList != null) {
@@ -743,12 +749,12 @@ namespace Rennodex.CharacterBase {
 
         if (list != null) {
           object o = data.GetData(BaseCharacter.ClipboardFormat);
-          // The data is assumed to be the ArrayList that cut, copy or drag put there. The same
-          // instances are added on every paste, so pasting twice adds the same objects twice.
+          // The data is assumed to be the ArrayList that cut, copy or drag put there. A clone of
+          // each is added, so every paste adds separate objects.
           ArrayList characters = (ArrayList)o;
 
           foreach (BaseCharacter c in characters) {
-            list.Add(c);
+            list.Add((BaseCharacter)c.Clone());
           }
         }
       }
