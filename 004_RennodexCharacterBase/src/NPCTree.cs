@@ -89,6 +89,18 @@ namespace Rennodex.CharacterBase
 		}
 
 		/// <summary>
+		/// Rebuilds the Tag of every descendant from its parent's Tag, keeping each file name.
+		/// </summary>
+		private void UpdateChildTags(TreeNode parent)
+		{
+			foreach ( TreeNode child in parent.Nodes )
+			{
+				child.Tag = (string)parent.Tag + "\\" + System.IO.Path.GetFileName( (string)child.Tag );
+				UpdateChildTags( child );
+			}
+		}
+
+		/// <summary>
 		/// Returns a base name with no folder and no extension. It is the proposal itself if that
 		/// file is free, otherwise "proposal (n)" with the smallest free n from 1 up. For example,
 		/// if "New Character.RENNODEXCharacter" and "New Character (1).RENNODEXCharacter" exist, the result
@@ -276,6 +288,7 @@ namespace Rennodex.CharacterBase
 					// example because the name is taken, the node stays unchanged.
 					System.IO.Directory.Move( (string)e.Node.Tag, System.IO.Path.GetDirectoryName( (string)e.Node.Tag ) + "\\" + e.Label );
 					e.Node.Tag = System.IO.Path.GetDirectoryName( (string)e.Node.Tag ) + "\\" + e.Label;
+					UpdateChildTags( e.Node );
 				}
 				else
 				{
@@ -338,6 +351,11 @@ namespace Rennodex.CharacterBase
 
 			if ( node != null )
 			{
+				// On a character node, the new folder goes into the folder that contains it.
+				if ( !IsDirectoryNode( node ) )
+				{
+					node = node.Parent;
+				}
 				string path = (string)node.Tag;
 
 				// Only one "New Directory" is ever created per folder. If it exists, that node is
@@ -389,14 +407,17 @@ namespace Rennodex.CharacterBase
 			}
 
 			// The character is loaded and put on the clipboard before its file is deleted, so a
-			// paste can save it again. The file and node are removed even when loading returns
-			// null.
+			// paste can save it again. When loading returns null, the file and node are kept.
 			BaseCharacter npc = CharacterFactory.LoadCharacter( (string)node.Tag );
 			if (npc != null)
 			{
 				ArrayList al = new ArrayList();
 				al.Add( npc );
 				System.Windows.Forms.Clipboard.SetDataObject( new DataObject( BaseCharacter.ClipboardFormat, al ) );
+			}
+			else
+			{
+				return;
 			}
 			
 			File.Delete( (string)node.Tag );
