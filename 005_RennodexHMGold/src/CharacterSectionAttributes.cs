@@ -387,7 +387,7 @@ namespace Rennodex.HMGold
 			{
 				if (rdr.NodeType == XmlNodeType.Element)
 				{
-					Type attributeType = Type.GetType("Rennodex.Characters." + rdr.Name);
+					Type attributeType = Type.GetType("Rennodex.HMGold." + rdr.Name);
 					if (attributeType != null)
 					{
 						System.Reflection.ConstructorInfo cons = attributeType.GetConstructor(new Type[] { typeof(byte) });
@@ -401,6 +401,10 @@ namespace Rennodex.HMGold
 							Attribute attribute = (Attribute)cons.Invoke(new object[] { val });
 
 							AddAttribute(attribute);
+						}
+						else
+						{
+							rdr.Read();
 						}
 					}
 					else
