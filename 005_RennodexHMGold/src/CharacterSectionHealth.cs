@@ -446,7 +446,8 @@ namespace Rennodex.HMGold
     public Healing()
     {
       object o = OptionService.GetValue( "Character.Health.AutomaticHealing" );
-      m_HRAutomatic = (HRAutomatic)o;
+      if( o != null )
+        m_HRAutomatic = (HRAutomatic)o;
     }
 
     /// <summary>
