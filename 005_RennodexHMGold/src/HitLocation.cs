@@ -142,7 +142,9 @@ namespace Rennodex.HMGold
 			}
 			if (this.m_BodyTypeTable != ((HitLocation)obj).m_BodyTypeTable)
 			{
-				return String.Compare(m_BodyTypeTable.Name, ((HitLocation)obj).m_BodyTypeTable.Name);
+				return String.Compare(
+					m_BodyTypeTable == null ? null : m_BodyTypeTable.Name,
+					((HitLocation)obj).m_BodyTypeTable == null ? null : ((HitLocation)obj).m_BodyTypeTable.Name);
 			}
 			else if (this.m_LocationIndex != ((HitLocation)obj).m_LocationIndex)
 			{
