@@ -318,9 +318,9 @@ namespace Rennodex.HMGold
 				return 6;
 			if( (itemset & ItemSet.OwnSet3) != 0 )
 				return 7;
-			// No flag matched. Index 8 is past the eight combat combo items, which run from 0 to
-			// 7.
-			return 8;
+			// No flag matched. Index -1 leaves the combat combo, whose items run from 0 to 7,
+			// with no selection.
+			return -1;
 
 		}
 		//===============================================================
@@ -346,9 +346,9 @@ namespace Rennodex.HMGold
 				return 7;
 			if( (itemset & ItemSet.OwnSet3) != 0 )
 				return 8;
-			// No flag matched. Index 9 is past the nine equipment combo items, which run from 0 to
-			// 8.
-			return 9;
+			// No flag matched. Index -1 leaves the equipment combo, whose items run from 0 to 8,
+			// with no selection.
+			return -1;
 
 		}
 		//===============================================================
