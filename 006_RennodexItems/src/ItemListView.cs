@@ -452,10 +452,9 @@ namespace Rennodex.Items
 
 		private DragDropEffects GetDropEffect(DragDropEffects allowed)
 			{
-			// Move is offered only when the source allows exactly Copy and Move; Shift then forces
-			// Copy. Any other combination, including the Copy|Move|Link set from ItemDrag, yields
-			// Copy.
-			if(allowed == (DragDropEffects.Copy | DragDropEffects.Move))
+			// Move is offered when the source allows both Copy and Move; Shift then forces
+			// Copy. Any other combination yields Copy.
+			if((allowed & (DragDropEffects.Copy | DragDropEffects.Move)) == (DragDropEffects.Copy | DragDropEffects.Move))
 				if((Control.ModifierKeys & Keys.Shift) != 0)
 					return DragDropEffects.Copy;
 				else 
@@ -471,13 +470,13 @@ namespace Rennodex.Items
 		private void m_ContextMenu_Popup(object sender, System.EventArgs e)
 			{
 			MenuEdit.Enabled = m_ListView.FocusedItem != null;
-			MenuNewItem.Enabled = (m_ItemViewMode == ItemViewMode.Contents);
-			MenuNewContainer.Enabled = (m_ItemViewMode == ItemViewMode.Contents);
-			MenuNewWeapon.Enabled = (m_ItemViewMode == ItemViewMode.Contents);
-			MenuNewArmor.Enabled = (m_ItemViewMode == ItemViewMode.Contents);
+			MenuNewItem.Enabled = (m_ItemViewMode == ItemViewMode.Contents) && (m_ItemList != null);
+			MenuNewContainer.Enabled = (m_ItemViewMode == ItemViewMode.Contents) && (m_ItemList != null);
+			MenuNewWeapon.Enabled = (m_ItemViewMode == ItemViewMode.Contents) && (m_ItemList != null);
+			MenuNewArmor.Enabled = (m_ItemViewMode == ItemViewMode.Contents) && (m_ItemList != null);
 			MenuCut.Enabled = (m_ListView.SelectedItems.Count > 0);
 			MenuCopy.Enabled = (m_ListView.SelectedItems.Count > 0);
-			MenuPaste.Enabled = (m_ItemViewMode == ItemViewMode.Contents);
+			MenuPaste.Enabled = (m_ItemViewMode == ItemViewMode.Contents) && (m_ItemList != null);
 			}
 
 		private void MenuEdit_Click(object sender, System.EventArgs e)
@@ -536,13 +535,13 @@ namespace Rennodex.Items
 			}
 
 		/// <summary>
-		/// Pasted items are added to the list as they come from the clipboard, without another
-		/// copy, so pasting the same data twice may add the same instances.
+		/// Each pasted item is cloned before it is added, so pasting the same data twice adds
+		/// separate instances.
 		/// </summary>
 		private void MenuPaste_Click(object sender, System.EventArgs e)
 			{
 			// Paste only to contents view
-			if(m_ItemViewMode == ItemViewMode.Contents)
+			if(m_ItemViewMode == ItemViewMode.Contents && m_ItemList != null)
 				{
 				// Get the data
 				IDataObject data = Clipboard.GetDataObject();
@@ -554,7 +553,7 @@ namespace Rennodex.Items
 					ArrayList list = ((ArrayList)data.GetData(Item.ClipboardFormat));
 					// Thaw it
 					foreach(Item item in list)
-						m_ItemList.Add(item);
+						m_ItemList.Add(item.Clone());
 					}
 				}		
 			}
@@ -683,7 +682,7 @@ namespace Rennodex.Items
 			if(list != null)
 				// Wir schreiben die Items jetzt an die richtige Stelle
 				foreach(Item item in list)
-					m_ItemList.Add(item);
+					m_ItemList.Add(item.Clone());
 
 			// Notify windows
 			e.Effect = GetDropEffect(e.AllowedEffect);
