@@ -156,22 +156,22 @@ namespace Rennodex.Skills
 		/// </summary>
 		public virtual int SpecializedML(string name, string speciality)
 		{
-			// IndexOf matches any substring of the stored speciality, and an empty speciality
-			// argument always matches.
+			// IndexOf matches any substring of the stored speciality; an empty speciality
+			// argument never matches.
 			switch (m_SkillType)
 			{
 				case SkillType.Script:
 					return m_ML;
 				case SkillType.Language:
 					// Languages fall back to SI, so ML 65 used outside its speciality counts as 6.
-					if (m_Speciality.IndexOf(speciality)>=0)
+					if (speciality.Length>0 && m_Speciality.IndexOf(speciality)>=0)
 						return m_ML;
 					else
 						return SI;
 				default:
 					// Other types gain 10 on a match, so ML 45 with a matching speciality counts
 					// as 55.
-					if (m_Speciality.IndexOf(speciality)>=0)
+					if (speciality.Length>0 && m_Speciality.IndexOf(speciality)>=0)
 						return m_ML+10;
 					else
 						return m_ML;
