@@ -57,7 +57,7 @@ namespace Rennodex.Skills
 
 		/// <summary>
 		/// Only top-level nodes are visited; a SkillParentNode disposes its own SkillNode children.
-		/// Nodes are detached from their skills but stay in the tree.
+		/// Skill nodes are detached from their skills and removed; parent nodes stay in the tree.
 		/// </summary>
 		protected void DeleteContents()
 		{
@@ -66,7 +66,10 @@ namespace Rennodex.Skills
 				if (node is SkillNode)
 					((SkillNode)node).Dispose();
 				else if (node is SkillParentNode)
+				{
 					((SkillParentNode)node).Dispose();
+					node.Nodes.Clear();
+				}
 			}//End foreach
 		}//End DeleteContents
 
@@ -83,8 +86,8 @@ namespace Rennodex.Skills
 		}//End FillContents
 
 		/// <summary>
-		/// The parent nodes are built only once, while m_ParentNodes is null. Once built, later
-		/// calls add nothing, not even the skills of a newly assigned list.
+		/// The parent nodes are built only once, while m_ParentNodes is null. The skills of the
+		/// current list are added on every call.
 		/// </summary>
 		protected void FillDataBase()
 		{
@@ -116,10 +119,11 @@ namespace Rennodex.Skills
 					(SkillParentNode)m_ParentNodes[8],
 				});
 
-				//die Skills an die korrekte Stelle der TreeView einfügen;
-				foreach(BaseSkill skill in m_SkillList)
-					FillDataBaseSkill(skill);
 			}//End if not filled with nodes (all SkillTypes)
+
+			//die Skills an die korrekte Stelle der TreeView einfügen;
+			foreach(BaseSkill skill in m_SkillList)
+				FillDataBaseSkill(skill);
 		}//End FillDataBase
 
 		/// <summary>
@@ -161,8 +165,8 @@ namespace Rennodex.Skills
 						n.Remove();
 					break;
 
-				// Mass reuses the setter's clear-and-fill path; because FillDataBase runs only
-				// while m_ParentNodes is null, the tree is not rebuilt here.
+				// Mass reuses the setter's clear-and-fill path; the parent nodes are kept and
+				// the skill nodes are rebuilt here.
 				case SkillListEventType.Mass:
 					DeleteContents();
 					FillContents();
