@@ -753,7 +753,7 @@ namespace Rennodex.CharacterBase
 
                     foreach (BaseCharacter c in list)
                     {
-                        m_CharacterList.Add(c);
+                        m_CharacterList.Add((BaseCharacter)c.Clone());
                     }
 
                     System.Windows.Forms.Cursor.Current = OldCursor;

@@ -746,7 +746,7 @@ namespace Rennodex.Items
 						
 						foreach (Item i in al)
 						{
-							m_ItemList.Add(i);
+							m_ItemList.Add(i.Clone());
 						}
 						break;
 					}
@@ -875,14 +875,14 @@ namespace Rennodex.Items
 				// nothing.
 				if (tn == null || m_Mode == ItemTreeViewMode.Database )
 				{
-					foreach (Item i in al) m_ItemList.Add(i);
+					foreach (Item i in al) m_ItemList.Add(i.Clone());
 				}
 				else
 				if (((ItemTreeNode)tn).Item.IsContainer)
 				{
 					ItemList il = ((ItemTreeNode)tn).Item.ItemList;
 					
-					foreach (Item i in al) il.Add(i);
+					foreach (Item i in al) il.Add(i.Clone());
 				}
 			}
 

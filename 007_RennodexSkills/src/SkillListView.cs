@@ -480,10 +480,11 @@ namespace Rennodex.Skills
 			{
 				ArrayList skilldata=(ArrayList)d.GetData(BaseSkill.ClipboardFormat);
 
-				foreach (BaseSkill s in skilldata)
+				foreach (BaseSkill c in skilldata)
 				{
-					// Each pasted object is added as is, so pasting the same clipboard twice
-					// deserializes a fresh set each time.
+					// A clone of each is added, so pasting the same clipboard twice adds separate
+					// skills.
+					BaseSkill s=(BaseSkill)c.Clone();
 					m_SkillList.Add(s);
 					s.OpenSkill();
 				}

@@ -414,8 +414,8 @@ namespace Rennodex.Skills
 		}//End MenuCopy_Click
 
 		/// <summary>
-		/// Pasted skills are added to the list as they come off the clipboard, and the Added event
-		/// places each one in the tree. The selected node plays no part.
+		/// A clone of each pasted skill is added to the list, and the Added event places it in
+		/// the tree. The selected node plays no part.
 		/// </summary>
 		private void MenuPaste_Click(object sender, System.EventArgs e)
 		{
@@ -427,7 +427,7 @@ namespace Rennodex.Skills
 				{
 					ArrayList al = (ArrayList)dto.GetData(BaseSkill.ClipboardFormat);
 					foreach (BaseSkill s in al)
-						m_SkillList.Add(s);
+						m_SkillList.Add((BaseSkill)s.Clone());
 				}//End if SkillTreeView is in Database mode
 				else
 					throw new Exception("SkillTreeView is not in Database mode");
