@@ -388,12 +388,12 @@ namespace Rennodex.Basics
         private void m_NumericSecond_ValueChanged(object sender, System.EventArgs e)
         {
             short iSec = (short)m_NumericSecond.Value;
-            // Seconds step by 10, so -10 rolls to 50 of the previous minute and 60 to 0 of the
-            // next.
-            if( iSec==-10 )
+            // Seconds step by 10, so a step below zero rolls into the previous minute (-10 to 50,
+            // -5 to 55) and 60 to 0 of the next.
+            if( iSec<0 )
             {
                 m_Time.SubMinutes(1);
-                iSec = 50;
+                iSec = (short)(iSec + 60);
             }
             else if(iSec==60)
             {
