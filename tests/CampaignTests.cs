@@ -111,6 +111,12 @@ namespace Rennodex.Tests
 
 				App.Field<NumericUpDown>(toolbar, "m_NumericMinute").Value = 50;
 				Assert.Equal(new RennodexTime(721, 2, 30, 23, 50, 0), Campaign.Now);
+				NumericUpDown seconds = App.Field<NumericUpDown>(toolbar, "m_NumericSecond");
+				seconds.Value = 5;
+				seconds.DownButton();
+				Assert.Equal(new RennodexTime(721, 2, 30, 23, 49, 55), Campaign.Now);
+				seconds.UpButton();
+				Assert.Equal(new RennodexTime(721, 2, 30, 23, 50, 0), Campaign.Now);
 
 				int months = 0;
 				EventHandler counter = delegate { months++; };

@@ -220,6 +220,15 @@ namespace Rennodex.Tests
 			Assert.False(view.m_Character.IsModified);
 			Close(view);
 
+			// New Folder on a character makes it beside the character; a renamed folder's
+			// characters still open
+			tree.SelectedNode = npc;
+			App.Field<MenuItem>(npcs, "m_MenuNewFolder").PerformClick();
+			tree.SelectedNode.EndEdit(true);
+			Assert.Same(folder, tree.SelectedNode.Parent);
+			App.Call(tree, "OnAfterLabelEdit", new NodeLabelEditEventArgs(folder, name + " old"));
+			Assert.True(File.Exists(((string)npc.Tag).Replace('\\', '/')));
+
 			tree.SelectedNode = folder;
 			App.Answer("OK");
 			App.Field<MenuItem>(npcs, "m_MenuDelete").PerformClick();
