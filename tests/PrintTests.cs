@@ -112,7 +112,7 @@ namespace Rennodex.Tests
 			pages.Clear();
 			App.When(f => f.Text == "Print Character", d =>
 			{
-				App.When<PrintPreviewDialog>(p => { p.Refresh(); p.Close(); });
+				App.When<PrintPreviewDialog>(p => { App.Call(p.PrintPreviewControl, "GeneratePreview"); p.Close(); });
 				App.Click(d, "OK");
 			});
 			App.Field<MenuItem>(view, "m_MenuCampaignPrintPreview").PerformClick();
