@@ -414,8 +414,8 @@ namespace Rennodex.Basics
 			int totalchance;
 			int currentchance;
 			int roll;
-			XmlTextReader m_Reader;
-			string m_TableText;
+			XmlTextReader reader;
+			string tableText;
 
 			Trace.WriteLine( "Loading Encountertable: \"" + tablename + "\"" );
 			
@@ -425,26 +425,26 @@ namespace Rennodex.Basics
 	
 			list = new ArrayList( 50 );
 	
-			m_Reader = new XmlTextReader( tablefile );
+			reader = new XmlTextReader( tablefile );
 			// With no resolver, external DTDs or entities named in the file are not fetched.
-			m_Reader.XmlResolver = null;
+			reader.XmlResolver = null;
 			// Whitespace nodes are skipped, so each Read lands on markup the loops test for.
-			m_Reader.WhitespaceHandling = WhitespaceHandling.None;
-			while ( m_Reader.Read() )
+			reader.WhitespaceHandling = WhitespaceHandling.None;
+			while ( reader.Read() )
 			{
-				if ( m_Reader.NodeType == XmlNodeType.Element && m_Reader.Name == "EncounterTable" )
+				if ( reader.NodeType == XmlNodeType.Element && reader.Name == "EncounterTable" )
 				{			
-					m_TableText = m_Reader.GetAttribute( "tabletext" );
-					while ( m_Reader.Read() )
+					tableText = reader.GetAttribute( "tabletext" );
+					while ( reader.Read() )
 					{
-						if ( m_Reader.NodeType == XmlNodeType.Element && m_Reader.Name == "Encounter" )
+						if ( reader.NodeType == XmlNodeType.Element && reader.Name == "Encounter" )
 						{
-							list.Add( new EncounterTableEntry( m_TableText, m_Reader ) );
+							list.Add( new EncounterTableEntry( tableText, reader ) );
 						}
 					}
 				}
 			}
-			m_Reader.Close();
+			reader.Close();
 			
 			// An empty table throws instead of rolling against a total of 0.
 			if ( list.Count == 0 )

@@ -68,12 +68,12 @@ namespace Rennodex.CharacterBase
 			{
 				// Only files with the character extension are listed, so other files in the folder
 				// never appear in the tree.
-				string[] maps = System.IO.Directory.GetFiles( (string)parent.Tag, "*.RENNODEXCharacter" );
+				string[] characters = System.IO.Directory.GetFiles( (string)parent.Tag, "*.RENNODEXCharacter" );
 
-				foreach ( string map in maps )
+				foreach ( string character in characters )
 				{
-					TreeNode node = new TreeNode(System.IO.Path.GetFileNameWithoutExtension(map),1,1);
-					node.Tag = map;
+					TreeNode node = new TreeNode(System.IO.Path.GetFileNameWithoutExtension(character),1,1);
+					node.Tag = character;
 					parent.Nodes.Add( node );
 				}
 			}

@@ -54,7 +54,7 @@ namespace Rennodex.HMGold
 			XmlDocument doc = new XmlDocument();
 			// All Armor state sits in one XML string under the key "Armor". This key must match
 			// the one GetObjectData writes.
-			doc.LoadXml((string)info.GetString("Armor"));
+			doc.LoadXml(info.GetString("Armor"));
 			XmlElement e = (XmlElement)doc.SelectSingleNode("Armor");
 			if(e != null)
 				ReadDOM(e);

@@ -410,12 +410,12 @@ namespace Rennodex.HMGold
 
     public CharacterSectionHealth( SerializationInfo info, StreamingContext c )
     {
-      XmlDocument m_xmlDoc = new XmlDocument();
-      m_xmlDoc.XmlResolver = null;
+      XmlDocument doc = new XmlDocument();
+      doc.XmlResolver = null;
       // Write nested the Health element inside another Health root, so selecting "Health" at the
       // document level returns that root, which Read then searches for its Health child.
-      m_xmlDoc.LoadXml( (string)info.GetString( "Health" ) );
-      XmlElement secnode = (XmlElement)m_xmlDoc.SelectSingleNode( "Health" );
+      doc.LoadXml( info.GetString( "Health" ) );
+      XmlElement secnode = (XmlElement)doc.SelectSingleNode( "Health" );
       if( secnode != null )
       {
         Read( secnode );
@@ -424,11 +424,11 @@ namespace Rennodex.HMGold
 
     public void GetObjectData( SerializationInfo info, StreamingContext context )
     {
-      XmlDocument m_xmlDoc = new XmlDocument();
-      XmlElement secnode = m_xmlDoc.CreateElement( "Health" );
+      XmlDocument doc = new XmlDocument();
+      XmlElement secnode = doc.CreateElement( "Health" );
       Write( secnode );
-      m_xmlDoc.AppendChild( secnode );
-      info.AddValue( "Health", (object)(m_xmlDoc.InnerXml) );
+      doc.AppendChild( secnode );
+      info.AddValue( "Health", doc.InnerXml );
     }
 
     #endregion
