@@ -28,7 +28,7 @@ namespace Rennodex.HMGold
 		/// Frost, Squeeze, Bite, Claw, Stab. WriteDOM, ReadDOM, Edit and ProtectionText all rely on
 		/// this index order.
 		/// </summary>
-		protected byte[] m_CustomProtection = new byte[9];
+		protected byte[] m_CustomProtection = new byte[Weapon.MaxWeaponAspect];
 		protected byte m_Size = 5;
 		protected byte m_MagicLevel = 0;
 		protected byte m_Layer = 5;	
@@ -203,7 +203,7 @@ namespace Rennodex.HMGold
 			get
 			{
 				string s = "";
-				for(int i=0; i<9; i++)
+				for(int i=0; i<Weapon.MaxWeaponAspect; i++)
 				{
 					if(m_CustomProtection[i] > 0)
 					{
@@ -390,7 +390,7 @@ namespace Rennodex.HMGold
 			m_Layer = a.m_Layer;
 			// Protection values and locations are copied element by element, so the copy shares
 			// neither the array nor the list.
-			for(int i=0; i<9; i++)
+			for(int i=0; i<Weapon.MaxWeaponAspect; i++)
 				m_CustomProtection[i] = a.m_CustomProtection[i];
 			m_Locations.Clear();
 			foreach(short i in a.m_Locations)

@@ -370,7 +370,7 @@ namespace Rennodex.HMGold
 			{
 				int best_imp = -1;
 				int best_i = -1;
-				for( int i=0; i<(int)MaxWeaponAspect; ++i )
+				for( int i=0; i<MaxWeaponAspect; ++i )
 				{
 					if( m_AspectImpactMelee[i] > best_imp )
 					{
