@@ -469,14 +469,16 @@ namespace Rennodex.Items
 
 		private void m_ContextMenu_Popup(object sender, System.EventArgs e)
 			{
+			// New and Paste need a contents view with a list to add to.
+			bool canAdd = (m_ItemViewMode == ItemViewMode.Contents) && (m_ItemList != null);
 			MenuEdit.Enabled = m_ListView.FocusedItem != null;
-			MenuNewItem.Enabled = (m_ItemViewMode == ItemViewMode.Contents) && (m_ItemList != null);
-			MenuNewContainer.Enabled = (m_ItemViewMode == ItemViewMode.Contents) && (m_ItemList != null);
-			MenuNewWeapon.Enabled = (m_ItemViewMode == ItemViewMode.Contents) && (m_ItemList != null);
-			MenuNewArmor.Enabled = (m_ItemViewMode == ItemViewMode.Contents) && (m_ItemList != null);
+			MenuNewItem.Enabled = canAdd;
+			MenuNewContainer.Enabled = canAdd;
+			MenuNewWeapon.Enabled = canAdd;
+			MenuNewArmor.Enabled = canAdd;
 			MenuCut.Enabled = (m_ListView.SelectedItems.Count > 0);
 			MenuCopy.Enabled = (m_ListView.SelectedItems.Count > 0);
-			MenuPaste.Enabled = (m_ItemViewMode == ItemViewMode.Contents) && (m_ItemList != null);
+			MenuPaste.Enabled = canAdd;
 			}
 
 		private void MenuEdit_Click(object sender, System.EventArgs e)
