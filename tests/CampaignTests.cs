@@ -68,6 +68,16 @@ namespace Rennodex.Tests
 			App.Answer("Cancel");
 			m_App.Menu("Campaign", "Close Campaign").PerformClick();
 			Assert.Equal("Kept", m_App.Frame.Text);
+			// Yes, then a cancelled Save As: neither closing nor exiting loses the campaign
+			App.Answer("Yes");
+			App.When(f => f.Text.StartsWith("Save "), f => App.Click(f, "Cancel"));
+			m_App.Menu("Campaign", "Close Campaign").PerformClick();
+			Assert.Equal("Kept", m_App.Frame.Text);
+			System.ComponentModel.CancelEventArgs exit = new System.ComponentModel.CancelEventArgs();
+			App.Answer("Yes");
+			App.When(f => f.Text.StartsWith("Save "), f => App.Click(f, "Cancel"));
+			App.Call(m_App.Frame, "OnClosing", exit);
+			Assert.True(exit.Cancel);
 			App.Answer("No");
 			m_App.Menu("Campaign", "Close Campaign").PerformClick();
 			Assert.Equal("New campaign", m_App.Frame.Text);

@@ -114,6 +114,17 @@ namespace Rennodex.Tests
 			Assert.Equal(new[] { "Dagger", "Rope", "Pack" }, readItems.ItemList.Cast<Item>().Select(i => i.Name));
 			Assert.Same(readItems.ItemList.Cast<Item>().First(), readItems.RightHandItem);
 			Assert.Null(readItems.LeftHandItem);
+
+			// narrowed to Combat, a new Home item joins the list but neither view shows it
+			ItemSetCtrl sets = App.Field<ItemSetCtrl>(page, "itemSetCtrl1");
+			sets.ItemSet = ItemSet.Combat | ItemSet.Journey;
+			App.Field<CheckBox>(sets, "m_CheckItemSet1").Checked = false;
+			App.When<ThingDialog>(d => { d.TextName.Text = "Pot"; d.m_ItemSetCtrl.ItemSet = ItemSet.Home; App.Click(d, "OK"); });
+			App.Field<MenuItem>(listView, "MenuNewItem").PerformClick();
+			Assert.Equal("Pot", items.ItemList.Cast<Item>().Last().Name);
+			Assert.Equal(3, App.Field<ListView>(listView, "m_ListView").Items.Count);
+			TreeView tree = App.Field<TreeView>(App.Field<ItemTreeView>(App.Field<ItemContainerControl>(page, "m_ItemContainer"), "m_TreeView"), "m_TreeView");
+			Assert.Equal(3, tree.Nodes.Count);
 			CharacterTests.Close(view);
 		}
 
@@ -220,12 +231,30 @@ namespace Rennodex.Tests
 			OptionService.SetValue("Character.Health.AutomaticHealing", HRAutomatic.NonAutomatic);
 			Wound third = NewWound(wounds, WoundSeverity.Minor, 4);
 			third.BleedingRate = 0;
+			// a physical penalty above 100 can still be opened in its editor
+			NewWound(wounds, WoundSeverity.Minor, 50);
+			NewWound(wounds, WoundSeverity.Minor, 50);
 			bool rolled = false;
-			App.When(f => f.Text == "Healing Rolls", f => { rolled = true; App.Click(f, "OK"); });
+			App.When(f => f.Text == "Healing Rolls", f =>
+			{
+				rolled = true;
+				HRTokenEditor editor = App.Find<HRTokenEditor>(f, e => e.Wound == third);
+				editor.OnTokenClicked(App.Field<Token>(editor, "m_TokenPP"), System.Drawing.Point.Empty);
+				App.Field<Form>(editor, "m_TokenForm").Close();
+				App.Click(f, "OK");
+			});
 			App.Answer("OK");
 			Campaign.AddTime(new RennodexTimeSpan(0, 0, 1, 0, 0, 0));
 			Assert.True(rolled);
 			Assert.True(third.m_AlreadyHealingRolled || !((IHealth)c).WoundList.Cast<Wound>().Contains(third));
+
+			// an infection improves by 1 on an ordinary success and by 2 on an astounding one
+			third.m_Infected = true;
+			third.m_InfectedHR = 2;
+			third.ApplyHealing(new Success(Success.MS));
+			Assert.Equal(3, third.m_InfectedHR);
+			third.ApplyHealing(new Success(Success.CS));
+			Assert.Equal(5, third.m_InfectedHR);
 			OptionService.SetValue("Character.Health.AutomaticHealing", HRAutomatic.FullAutomatic);
 			c.IsPlayer = false;
 			CharacterTests.Close(view);

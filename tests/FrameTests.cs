@@ -39,6 +39,8 @@ namespace Rennodex.Tests
 		[Fact]
 		public void HealthOptionsAreChosenEachInItsOwnGroup()
 		{
+			// a stored value that no button stands for is kept
+			OptionService.SetValue("Character.Health.Encumbrance", (byte)3);
 			bool fatigueKept = false;
 			App.When(f => f.GetType().Name == "OptionsDialog", f =>
 			{
@@ -53,6 +55,8 @@ namespace Rennodex.Tests
 			Assert.True(fatigueKept);
 			Assert.Equal(Rennodex.HMGold.HRAutomatic.NonAutomatic, OptionService.GetValue("Character.Health.AutomaticHealing"));
 			Assert.Equal(Rennodex.HMGold.HRTargetType.Condition, OptionService.GetValue("Character.Health.HealingRoll"));
+			Assert.Equal((byte)3, OptionService.GetValue("Character.Health.Encumbrance"));
+			OptionService.SetValue("Character.Health.Encumbrance", (byte)5);
 			OptionService.SetValue("Character.Health.AutomaticHealing", Rennodex.HMGold.HRAutomatic.FullAutomatic);
 			OptionService.SetValue("Character.Health.HealingRoll", Rennodex.HMGold.HRTargetType.Endurance);
 		}

@@ -44,6 +44,10 @@ namespace Rennodex.Tests
 			m_App.NewCampaign("Chronicle", new RennodexTime(721, 4, 30, 22, 0, 0));
 			SourceGrid.Grid grid = App.Field<SourceGrid.Grid>(m_App.Pane("Protocol"), "m_Grid");
 			Assert.Equal(0, grid.Rows);
+			bool resized = false;
+			m_App.Pane("Protocol").SizeChanged += delegate { resized = true; };
+			m_App.Pane("Protocol").Width += 10;
+			Assert.True(resized);
 			Protocol.AppendRecord(Campaign.Now, "The party reaches the ford");
 			Assert.Equal(1, grid.Rows);
 			Assert.Equal("The party reaches the ford", grid[0, 1].Value);

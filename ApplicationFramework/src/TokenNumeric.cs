@@ -56,13 +56,13 @@ namespace ApplicationFramework {
 		}
 		
 		/// <summary>
-		/// The value is assigned before the bounds. A value outside the control's current range
-		/// makes NumericUpDown throw.
+		/// The bounds are set before the value, so a value outside NumericUpDown's default range
+		/// fits.
 		/// </summary>
 		public override void FillGUI() {
-			m_NumCtrl.Value = m_Value;
 			m_NumCtrl.Maximum = m_Max;
 			m_NumCtrl.Minimum = m_Min;
+			m_NumCtrl.Value = m_Value;
 		}
 
 		public override void AcceptGUI() {

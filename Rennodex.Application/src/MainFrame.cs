@@ -341,8 +341,10 @@ namespace Rennodex.Application
 
                 case DialogResult.Yes:
                     // Save is called before the reset; if it falls through to Save As and that
-                    // dialog is cancelled, the campaign is still reset without being saved.
+                    // dialog is cancelled, the campaign has no file and is kept.
                     m_MenuCampaignSaveCamapaign_Click(null, null);
+                    if (Campaign.FilePath == null)
+                        return;
                     Campaign.Init("New campaign", new RennodexTime(720, 1, 1), "Rennodex");
                     return;
 
@@ -429,6 +431,9 @@ namespace Rennodex.Application
                 {
                     case DialogResult.Yes:
                         m_MenuCampaignSaveCamapaign_Click(null, null);
+                        // A cancelled Save As leaves the campaign without a file: stay open.
+                        if (Campaign.FilePath == null)
+                            e.Cancel = true;
                         break;
 
                     case DialogResult.Cancel:

@@ -103,10 +103,8 @@ namespace Rennodex.CharacterBase
 			System.Xml.XmlElement	el = doc.CreateElement( "CharacterList" );
 			WriteDOM( el );
 			doc.AppendChild( el ); 
-			// The flag is cleared before doc.Save, so it stays cleared even if writing the file
-			// throws.
-			m_Modified = false;
 			doc.Save( sFilePath );
+			m_Modified = false;
 		}
 
 		// #######

@@ -399,7 +399,7 @@ namespace Rennodex.HMGold {
 						break;
 					case HealingRate.H1 : case HealingRate.H2 : case HealingRate.H3 :
 					case HealingRate.H4 : case HealingRate.H5: case HealingRate.H6 :
-						s += String.Format ("will heal with the time (H{0}).", ((int)m_HR+1).ToString()); 
+						s += String.Format ("will heal with the time (H{0}).", ((int)TreatmentHR(success)+1).ToString()); 
 						break;
 				}
 			}
@@ -491,7 +491,7 @@ namespace Rennodex.HMGold {
 						if (m_InfectedHR >= 5) {
 							s += "the infection has finally been defeated!";
 						} else {
-							s += "the infection has improved dramatically, but is not yet defeated";
+							s += "the infection has improved, but is not yet defeated";
 						}
 						break;
 					case Success.CS :
@@ -590,7 +590,7 @@ namespace Rennodex.HMGold {
 								m_InfectedHR = 6;
 								m_Infected = false;
 							} else {
-								m_InfectedHR += 2;
+								m_InfectedHR++;
 							}
 							break;
 						case Success.CS :
@@ -598,7 +598,7 @@ namespace Rennodex.HMGold {
 								m_InfectedHR = 6;
 								m_Infected = false;
 							} else {
-								m_InfectedHR++;
+								m_InfectedHR += 2;
 							}
 							break;
 					}

@@ -238,13 +238,14 @@ namespace Rennodex.Items
 		// An event from the list
 		public void ItemListChanged(object sender, ItemListEventArgs e)
 			{
-			// New items are added without checking Filter, so an item added while a filter is
-			// active shows even when it is outside the set. Other event types are ignored.
+			// New items are shown only when they are in the Filter set, as in FillList. Other event
+			// types are ignored.
 			switch(e.EventType)
 				{
 				// Add list item
 				case ItemListEventType.Added:
-					m_ListView.Items.Add(new ItemListItem(e.Item));
+					if(e.Item.IsInSet(m_Filter))
+						m_ListView.Items.Add(new ItemListItem(e.Item));
 					break;
 				// Remove list item
 				case ItemListEventType.Removed:

@@ -119,9 +119,8 @@ namespace Rennodex.Items
 					switch (m_Mode)
 					{
 						case ItemTreeViewMode.Database : m_TreeView.ContextMenu = DatabaseMenu; break;
-						// Switching back to Container throws after m_Mode is already changed,
-						// leaving the mode set but the tree not rebuilt.
-						case ItemTreeViewMode.Container : throw new Exception("unknown ItemTreeViewMode");
+						// The container tree has no context menu, as after construction.
+						case ItemTreeViewMode.Container : m_TreeView.ContextMenu = null; break;
 					}
 					InitTree();
 				}
@@ -134,9 +133,9 @@ namespace Rennodex.Items
 
 		protected void InitTree()
 		{
-			// Clears without disposing; the init methods call ClearTree right after, which then
-			// finds no nodes to dispose.
-			m_TreeView.Nodes.Clear();
+			// Disposes the old nodes; the init methods call ClearTree again, which then finds no
+			// nodes.
+			ClearTree();
 
 			switch (m_Mode)
 			{
@@ -244,8 +243,7 @@ namespace Rennodex.Items
 			{
 				case ItemListEventType.Added :
 					// Database mode ignores these here because the type group nodes handle them.
-					// Added items are not checked against the filter.
-					if (m_Mode == ItemTreeViewMode.Container) m_TreeView.Nodes.Add(new ItemTreeNode(m_Mode, e.Item));
+					if (m_Mode == ItemTreeViewMode.Container && e.Item.IsInSet(m_Filter)) m_TreeView.Nodes.Add(new ItemTreeNode(m_Mode, e.Item));
 					
 					break;
 				
@@ -540,13 +538,13 @@ namespace Rennodex.Items
 			#region IDisposable Members
 
 			/// <summary>
-			/// Does not unhook a container's contents list, only the item's Changed event and
-			/// children.
+			/// Unhooks the item's Changed event, a container's contents list and the children.
 			/// </summary>
 			public void Dispose()
 			{
 				// Handles entfernen
 				if (m_Item!=null) m_Item.Changed -= new EventHandler(ItemDataChanged);
+				if (m_Item!=null && m_Item.IsContainer) m_Item.ItemList.ItemListEvent -= new ItemListEventHandler(ItemContentsChanged);
 				
 				DisposeNodes();
 			}

@@ -371,10 +371,10 @@ namespace Rennodex.Skills
 			int ml=Math.Max(5,Math.Min(m_ML+SpecialMods,95));
 
 			// Only this overload marks the skill as practised, and it does not raise Changed. The
-			// Roll argument is not used; the die is rolled internally.
+			// caller's Roll decides the success.
 			m_Practised=true;
 
-			return Die.TestW100(ml);
+			return Die.SuccessW100(ml,Roll);
 		}
 		
 		public Success Test(int SpecialMods)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using System.Xml;
 
@@ -130,16 +131,16 @@ internal class GuiDataRadio : GuiDataBase
 
 		for (int i=0; i<m_Entries.Length; ++i)
 		{
-			// Compared as text, so the Value attribute must match what ToString gives for the
-			// option value, e.g. "3" for an Int32 of 3.
-			m_Entries[i].Button.Checked = m_Entries[i].Value == val.ToString();
+			// Compared as text, so the Value attribute must match the option value written in the
+			// invariant culture, e.g. "3" for an Int32 of 3 or "1.5" for a Single.
+			m_Entries[i].Button.Checked = m_Entries[i].Value == Convert.ToString(val, CultureInfo.InvariantCulture);
 		}
 	}
 
 	public override void Control2Temp()
 	{
 		// Get checked value
-		string val = "";
+		string val = null;
 		for (int i=0; i<m_Entries.Length; ++i)
 		{
 			if (m_Entries[i].Button.Checked)
@@ -149,7 +150,9 @@ internal class GuiDataRadio : GuiDataBase
 			}
 		}
 
-		// Types not listed here leave m_TempValue unchanged.
+		// Types not listed here, and no checked button, leave m_TempValue unchanged.
+		if (val == null)
+			return;
 		if (m_Option.Type == typeof(System.Int32))
 			m_TempValue = Int32.Parse(val);
 		else if (m_Option.Type == typeof(System.Int16))
@@ -157,11 +160,11 @@ internal class GuiDataRadio : GuiDataBase
 		else if (m_Option.Type == typeof(System.Byte))
 			m_TempValue = Byte.Parse(val);
 		else if (m_Option.Type == typeof(System.Single))
-			m_TempValue = Single.Parse(val);
+			m_TempValue = Single.Parse(val, CultureInfo.InvariantCulture);
 		else if (m_Option.Type == typeof(System.Double))
-			m_TempValue = Double.Parse(val);
+			m_TempValue = Double.Parse(val, CultureInfo.InvariantCulture);
 		else if (m_Option.Type == typeof(System.Decimal))
-			m_TempValue = Decimal.Parse(val);
+			m_TempValue = Decimal.Parse(val, CultureInfo.InvariantCulture);
 		else if (m_Option.Type == typeof(System.String))
 			m_TempValue = val;
 		else if (m_Option.Type == typeof(System.Boolean))

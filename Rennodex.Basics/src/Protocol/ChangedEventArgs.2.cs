@@ -4,9 +4,9 @@ namespace Rennodex.Basics.Protocol
 {
 
 	/// <summary>
-	/// Reports why a change happened; when no value is passed, the reason is Changed.
+	/// Reports why a change happened; EventReason is the same reason as Reason.
 	/// </summary>
-	public class ChangedEventArgs:System.EventArgs
+	internal partial class ChangedEventArgs:System.EventArgs
 	{
 		private EventReason   m_EventReason = EventReason.Changed;
 

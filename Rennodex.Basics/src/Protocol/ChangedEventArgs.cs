@@ -5,12 +5,12 @@ namespace Rennodex.Basics.Protocol
   /// <summary>
   /// Carries why the protocol changed; Entry is null for MassChange.
   /// </summary>
-  internal class ChangedEventArgs : EventArgs
+  internal partial class ChangedEventArgs : EventArgs
   {
     internal EventReason Reason;
     internal Entry Entry;
 
-    internal ChangedEventArgs(EventReason reason, Entry entry)
+    internal ChangedEventArgs(EventReason reason, Entry entry) : this(reason)
     {
       Reason     =  reason;
       Entry      =  entry;

@@ -11,8 +11,7 @@ namespace Rennodex.Basics.Protocol
   {
     internal static ChangedEventHandler Changed;
     /// <summary>
-    /// m_Entries is used but never created in this class, so it must be assigned before Count,
-    /// Clear or AppendRecord are called.
+    /// Created by the first Init, which must come before Count, Clear or AppendRecord.
     /// </summary>
     protected static ArrayList m_Entries;
     protected static RennodexTime m_LastRecordTime;

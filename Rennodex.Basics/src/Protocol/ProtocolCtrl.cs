@@ -213,6 +213,7 @@ namespace Rennodex.Basics.Protocol
 
     protected override void OnSizeChanged(EventArgs e)
     {
+      base.OnSizeChanged(e);
       this.m_Grid.Width  =  this.Width;
       m_Grid.SetColWidth(0, 100);
       // The text column fills the rest of the width after the 100-pixel time column and a 4-pixel
